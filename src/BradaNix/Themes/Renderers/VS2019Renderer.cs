@@ -1,0 +1,31 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace BradaNix.Themes.Renderers
+{
+    /// <summary>
+    /// Differs from RendererBase only in setting a white close-button hover colour.
+    /// </summary>
+    public class VS2019Renderer : RendererBase
+    {
+        public VS2019Renderer()
+            : this(colorTable: null)
+        {
+        }
+
+        public VS2019Renderer(ProfessionalColorTable colorTable)
+            : this(SystemColors.ControlText, colorTable)
+        {
+        }
+
+        /// <summary>
+        /// The colour table comes from the caller; a null table gives the base renderer's defaults.
+        /// </summary>
+        public VS2019Renderer(Color foreColor, ProfessionalColorTable colorTable)
+            : base(colorTable)
+        {
+            ForeColor = foreColor;
+            CloseButtonHoverColor = Color.White;
+        }
+    }
+}
