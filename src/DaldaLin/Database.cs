@@ -1,7 +1,7 @@
 using System;
 using DaldaLin.DB;
 using Microsoft.Data.Sqlite;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace DaldaLin
 {

@@ -20,7 +20,7 @@ namespace DaldaLin
             // cell count matches the column count.
             for (int i = 0; i < 10; i++)
             {
-                var it = new GmColHederItem("test", 100);
+                var it = new GmColHederItem("test", 100, "", null);
                 this.gmLv1.Columns.Add(it);
             }
 

@@ -1,5 +1,4 @@
 using Dark.Net;
-using ImaginationHome;
 using BradaNix.Themes;
 using BradaNix.Themes.ColorTables;
 using BradaNix.Themes.Renderers;

@@ -71,7 +71,7 @@ namespace DaldaLin
 		public static string MakeMD5Str(string fpath)
 		{
             // FileShare.Read lets other readers keep the picture open while it is hashed.
-            using (Stream stream = new FileStream(fpath, FileMode.Open, FileAccess.Read, FileShare.Read))
+            using (Stream stream = new FileStream(fpath, FileMode.Open, System.IO.FileAccess.Read, FileShare.Read))
             {
                 return MakeMD5Str(stream);
             }

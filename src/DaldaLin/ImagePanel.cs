@@ -459,7 +459,7 @@ namespace DaldaLin
 			}
 			catch (Exception ex)
 			{
-				System.Windows.MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 				return null;
 			}
 
@@ -478,7 +478,7 @@ namespace DaldaLin
 			}
 			catch (Exception ex)
 			{
-				System.Windows.MessageBox.Show(ex.Message);
+				System.Windows.Forms.MessageBox.Show(ex.Message);
 				return false;
 			}
 		}

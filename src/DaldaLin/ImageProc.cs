@@ -285,7 +285,7 @@ namespace DaldaLin
         {
             try
             {
-                FileStream fs = new System.IO.FileStream(filename, FileMode.Open, FileAccess.Read);
+                FileStream fs = new System.IO.FileStream(filename, FileMode.Open, System.IO.FileAccess.Read);
                 System.Drawing.Image image = System.Drawing.Image.FromStream(fs);
                 fs.Close();
 

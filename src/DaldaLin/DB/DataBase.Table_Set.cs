@@ -1,10 +1,8 @@
-using DaldaLin.GuiCommon;
-using ImaginationUtility;
 using Microsoft.Data.Sqlite;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace DaldaLin.DB
 {

@@ -281,7 +281,7 @@ namespace DaldaLin.DB
                 // md5.
                 if (ex.SqliteErrorCode == 19)
                 {
-                    System.Windows.MessageBox.Show("同一のイメージが既に存在しています。追加登録を中止します。\r"+
+                    System.Windows.Forms.MessageBox.Show("同一のイメージが既に存在しています。追加登録を中止します。\r"+
                         "MD5 : " + md5str);
                 }
                 else
@@ -414,7 +414,7 @@ namespace DaldaLin.DB
             {
                 if (ex.SqliteErrorCode == 19)
                 {
-                    System.Windows.MessageBox.Show("同一のイメージが既に存在しています。追加登録を中止します。\r"+
+                    System.Windows.Forms.MessageBox.Show("同一のイメージが既に存在しています。追加登録を中止します。\r"+
                         "MD5 : " + new_md5);
                 }
                 else

@@ -28,7 +28,7 @@ namespace DaldaLin.GuiControls
         /// <summary>
         /// Text の アライメント
         /// </summary>
-        public System.Windows.HorizontalAlignment TextAlign { get; set; }
+        public System.Windows.Forms.HorizontalAlignment TextAlign { get; set; }
 
         /// <summary>
         /// どのカラムのデータを使うかは、DB_Column_nameで管理する。

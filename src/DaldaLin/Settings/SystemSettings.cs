@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
-using System.Windows;
+using System.Windows.Forms;
 
 namespace DaldaLin.Settings
 {
@@ -67,8 +67,7 @@ namespace DaldaLin.Settings
         }
 
         /// <summary>
-        /// Returns false and shows the exception message instead of throwing. The target folder is
-        /// not created here, so it must already exist.
+        /// Returns false and shows the exception message instead of throwing.
         /// </summary>
         public static bool SaveSettings(SystemSettings systemSettings)
         {
@@ -77,6 +76,7 @@ namespace DaldaLin.Settings
             try
             {
                 string jsonString = JsonSerializer.Serialize(systemSettings);
+                Directory.CreateDirectory(SysAppData.GetAppDataGmIbDirPath());
                 File.WriteAllText(systemSettingsPath, jsonString);
 
                 return true;
