@@ -23,4 +23,16 @@ namespace DaldaLin.DB
         public DateTime reg_date { get; set; }
         public DateTime upd_date { get; set; }
     }
+
+    /// <summary>
+    /// タグ付けテーブル(tb_tag)のレコード
+    /// </summary>
+    public class TbTagRecord
+    {
+        public string? target_guid { get; set; }
+        public string? tag_guid { get; set; }
+        public long? target_type { get; set; }
+        public DateTime reg_date { get; set; }
+        public DateTime upd_date { get; set; }
+    }
 }
