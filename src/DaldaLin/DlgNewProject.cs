@@ -22,7 +22,7 @@ namespace DaldaLin
             DarkNet.Instance.SetWindowThemeForms(this, Theme.Dark);
 
             bool addToOpenSolution = solutionName != null;
-            DlgLayout.Init(this, addToOpenSolution ? "プロジェクト追加" : "新規作成", 480, 200);
+            DlgLayout.Init(this, addToOpenSolution ? "プロジェクト追加" : "新規作成", 480, 155);
             DlgLayout.AddLabel(this, "フォルダ :", 12, 15);
             textBoxDir = DlgLayout.Add(this, new TextBox(), 130, 12, 296);
             textBoxDir.Text = dirPath ?? "";
