@@ -1002,6 +1002,7 @@ namespace BradaNix.Forms
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.AutoSize = true;
             this.ClientSize = new System.Drawing.Size(498, 105);
+            this.Controls.Add(this.titleBar);
             this.Font = new System.Drawing.Font("メイリオ", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "TZForm";
@@ -1009,6 +1010,10 @@ namespace BradaNix.Forms
             this.Load += new System.EventHandler(this.TZForm_Load);
             this.Shown += new System.EventHandler(this.TZForm_Shown);
             this.Resize += new System.EventHandler(this.TZForm_Resize);
+            this.titleBar.ResumeLayout(false);
+            this.titleBar.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }
