@@ -200,13 +200,13 @@ namespace DaldaLin.DB
 
             foreach (ListViewRecord lv_rec in imgList)
             {
-                // Images, properties and thumbnails are moved by md5. Comments and anchors are
-                // moved by the image guid.
+                // Images, properties, thumbnails and comments are moved by md5. Anchors are moved
+                // by the image guid.
                 this.tba_image.MoveTo(dest.tba_image.TableName, lv_rec.img_rec.md5);
                 this.tba_image_prop.MoveTo(dest.tba_image_prop.GetImageLinkedTableName(), lv_rec.img_rec.md5);
                 this.tba_Thmbnail.MoveTo(dest.tba_Thmbnail.GetImageLinkedTableName(), lv_rec.img_rec.md5);
 
-                this.tba_image_comments.MoveTo(dest.tba_image_comments.GetImageLinkedTableName(), lv_rec.img_rec.guid);
+                this.tba_image_comments.MoveTo(dest.tba_image_comments.GetImageLinkedTableName(), lv_rec.img_rec.md5);
 
                 this.tba_Anchor.MoveTo(dest.tba_Anchor.GetImageLinkedTableName(), lv_rec.img_rec.guid);
             }

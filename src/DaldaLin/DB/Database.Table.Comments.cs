@@ -12,9 +12,6 @@ namespace DaldaLin.DB
         /// Stored as 32 hex digits without hyphens; see NewGuid.
         /// </summary>
         public string? guid { get; set; }
-        /// <summary>
-        /// In MoveTo, comments are moved by the image record's guid, not its md5.
-        /// </summary>
         public string parent_guid { get; set; }
 
         public string? image_md5 { get; set; }

@@ -242,6 +242,7 @@ namespace DaldaLin.DB
                     rec.reg_date = DateTime.Parse( (string)reader["reg_date"] );
                     rec.upd_date = DateTime.Parse( (string)reader["upd_date"] );
                 }
+                reader.Close();
             }
             catch (Exception exp)
             {

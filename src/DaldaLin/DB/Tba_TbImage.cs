@@ -467,7 +467,7 @@ namespace DaldaLin.DB
                 Bitmap bmp = new Bitmap(img);
                 // Save without a format chooses the encoder itself, so the output may not match
                 // the file_ext in the name.
-                bmp.Save(dir_path + "\\" + file_path);
+                bmp.Save(Path.Combine(dir_path, file_path));
             }
 
             return true;

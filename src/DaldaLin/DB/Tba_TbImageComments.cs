@@ -176,17 +176,18 @@ namespace DaldaLin.DB
 
         }
         /// <summary>
-        /// Copies one comment by guid into a table with the same column layout. The source row
-        /// remains. Copying into a table that already holds that guid fails on the primary key.
+        /// Copies the comments of one image, by its md5, into a table with the same column layout.
+        /// The source rows remain. Copying into a table that already holds one of their guids fails
+        /// on the primary key.
         /// </summary>
-        public bool MoveTo(string moveto_table_name, string guid)
+        public bool MoveTo(string moveto_table_name, string md5)
         {
             try
             {
-                string sql = "insert into " + moveto_table_name + " select * from " + table_name + " where guid=$guid";
+                string sql = "insert into " + moveto_table_name + " select * from " + table_name + " where image_md5=$md5";
                 SqliteCommand c = conn.CreateCommand();
                 c.CommandText = sql;
-                c.Parameters.AddWithValue("$guid", guid ?? "");
+                c.Parameters.AddWithValue("$md5", md5 ?? "");
                 c.ExecuteNonQuery();
 
             }
