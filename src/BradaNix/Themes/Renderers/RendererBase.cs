@@ -71,15 +71,17 @@ namespace BradaNix.Themes.Renderers
             }
 
             Rectangle[] paintRects = new Rectangle[sizeGripRectangles.Length];
+            // Mono's Control has no LogicalToDeviceUnits; the window's DPI scales the same way.
+            int dpi = NativeMethods.GetDpiForWindow(e.ToolStrip.Handle);
             for (int i = 0; i < sizeGripRectangles.Length; i++)
             {
                 Rectangle scaled = sizeGripRectangles[i];
                 // Each value is scaled for DPI before mirroring; at 144 DPI, offset 11 becomes
                 // about 16, so the dot sits 16 pixels in from the right edge.
-                scaled.X = e.ToolStrip.LogicalToDeviceUnits(scaled.X);
-                scaled.Y = e.ToolStrip.LogicalToDeviceUnits(scaled.Y);
-                scaled.Width = e.ToolStrip.LogicalToDeviceUnits(scaled.Width);
-                scaled.Height = e.ToolStrip.LogicalToDeviceUnits(scaled.Height);
+                scaled.X = Others.TZUtils.MulDiv(scaled.X, dpi, Others.TZConstraints.LOGICAL_DPI);
+                scaled.Y = Others.TZUtils.MulDiv(scaled.Y, dpi, Others.TZConstraints.LOGICAL_DPI);
+                scaled.Width = Others.TZUtils.MulDiv(scaled.Width, dpi, Others.TZConstraints.LOGICAL_DPI);
+                scaled.Height = Others.TZUtils.MulDiv(scaled.Height, dpi, Others.TZConstraints.LOGICAL_DPI);
                 scaled.X = e.ToolStrip.Width - scaled.X;
                 scaled.Y = e.ToolStrip.Height - scaled.Y;
                 paintRects[i] = scaled;
