@@ -17,8 +17,6 @@ namespace DaldaLin.GuiControls
         public GmLvLabel(string text)
         {
             Text = text;
-            Height = 16;
-            TextAlign = ContentAlignment.MiddleLeft;
             BorderStyle = BorderStyle.FixedSingle;
             BackColor = Color.FromArgb(24, 24, 24);
             ForeColor = Color.LightGray;
