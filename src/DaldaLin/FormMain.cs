@@ -416,18 +416,16 @@ namespace DaldaLin
         {
         }
         /// <summary>
-        /// The row Tag holds the md5. Every list handler uses it to find the record again.
+        /// The row Tag holds the md5. Every list handler uses it to find the record again. The
+        /// cells are those gmLv1 gives a row, and the row, still the selected one, is redrawn.
         /// </summary>
         void UpdateGmLvi(GmLvRow row, string name, DaldaLin.DB.ListViewRecord rec)
         {
             row.Tag = rec.img_rec.md5;
             row.Items.Clear();
-            row.Items.Add(new GmLvi(rec.img_rec.name, this.gmLv1.Columns[0].Width));
-            row.Items.Add(new GmLvi(rec.img_rec.md5, this.gmLv1.Columns[1].Width));
-            row.Items.Add(new GmLvi(rec.img_rec.width.ToString(), this.gmLv1.Columns[2].Width));
-            row.Items.Add(new GmLvi(rec.img_rec.height.ToString(), this.gmLv1.Columns[3].Width));
-            row.Items.Add(new GmLvi(rec.img_rec.reg_date.ToString(), this.gmLv1.Columns[4].Width));
-            row.Items.Add(new GmLvi(rec.img_rec.upd_date.ToString(), this.gmLv1.Columns[5].Width));
+            this.gmLv1.AddRowItems(row, rec);
+            row.UpdateControls();
+            row.UpdateSelectedColor(true);
         }
 
 
@@ -1679,6 +1677,7 @@ namespace DaldaLin
             InitTreeViewUnderTheDB(cb.sel_prj, tpn);
             DisposeTbas(cb.sel_prj);
             InitListView(cb.sel_prj, "");
+            gmLv1.DataSource = null;
         }
 
         /// <summary>
@@ -1687,6 +1686,7 @@ namespace DaldaLin
         /// </summary>
         private void 名前の変更ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            TreeNode tn = (TreeNode)((ToolStripMenuItem)sender).Tag;
             cb.sel_prj.sel_tbaset_src.tba_image.SelectImageTableUserNameByRealName(out string uno);
             DlgInputString dlg = new DlgInputString("名前入力", "名前 :", uno);
             if (DialogResult.OK != dlg.ShowDialog())
@@ -1701,7 +1701,7 @@ namespace DaldaLin
             var tbams = new DaldaLin.DB.Tba_MstImageTables(cb.sel_prj.db.GetConn());
             if (tbams.RenameTableName(cb.sel_prj.sel_tbaset_src.tba_image.TableName, name) == true)
             {
-                treeView1.SelectedNode.Text = name;
+                tn.Text = name;
             }
         }
 
@@ -1922,6 +1922,7 @@ namespace DaldaLin
                 var md5 = (string)gmLv1.SelectedRow.Tag;
                 cb.sel_prj.sel_tbaset_src.tba_image.MoveToTrashRecord(md5);
                 gmLv1.Rows.Remove(gmLv1.SelectedRow);
+                gmLv1.UpdateControls();
             }
             foreach (ListViewItem item in listView1.SelectedItems)
             {
@@ -1942,6 +1943,7 @@ namespace DaldaLin
                 var md5 = (string)gmLv1.SelectedRow.Tag;
                 cb.sel_prj.sel_tbaset_src.tba_image.RequestDeleteRecord(md5);
                 gmLv1.Rows.Remove(gmLv1.SelectedRow);
+                gmLv1.UpdateControls();
             }
             foreach (ListViewItem item in listView1.SelectedItems)
             {

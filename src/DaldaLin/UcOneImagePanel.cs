@@ -32,6 +32,9 @@ namespace DaldaLin
         public UcOneImagePanel()
         {
             InitializeComponent();
+            // The picture fills the panel, so a click on it is the panel's Click (FormMain opens
+            // the image in its own window on it).
+            pictureBoxPic.Click += (sender, e) => OnClick(e);
         }
 
         private void UcOneImagePanel_Load(object sender, EventArgs e)

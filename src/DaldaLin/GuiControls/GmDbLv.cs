@@ -212,6 +212,28 @@ namespace DaldaLin.GuiControls
 				// The record's md5 is stored in Tag to identify the row to other code.
 				row.Tag = rec.img_rec.md5;
 
+				AddRowItems(row, rec);
+
+				row.ContextMenuStrip = ContextMenuStrip;
+
+
+
+                rows.Add(row);
+				this.Controls.Add(row);
+				vpos ++;
+            }
+
+            ResumeLayout();
+			long time_end = System.Environment.TickCount;
+			Console.WriteLine($"GmLv::UpdateControls --  {time_end - time_start} ms");
+		}
+
+        /// <summary>
+        /// Adds the record's cells to the row. FormMain refills a renamed row with it, so the
+        /// row keeps the header's column order.
+        /// </summary>
+        public void AddRowItems(GmLvRow row, ListViewRecord rec)
+        {
 				// Cells are added in header column order and take their width from it; Columns
 				// must hold at least 14 entries or indexing fails.
 				int col_idx = 0;
@@ -242,20 +264,7 @@ namespace DaldaLin.GuiControls
                 row.Items.Add(new GmLvi((rec.img_rec.reg_date.ToString()), hed.Colmuns[col_idx++].Width));
                 row.Items.Add(new GmLvi((rec.img_rec.upd_date.ToString()), hed.Colmuns[col_idx++].Width));
                 row.Items.Add(new GmLvi((rec.img_rec.md5), hed.Colmuns[col_idx++].Width));
-
-				row.ContextMenuStrip = ContextMenuStrip;
-
-
-
-                rows.Add(row);
-				this.Controls.Add(row);
-				vpos ++;
-            }
-
-            ResumeLayout();
-			long time_end = System.Environment.TickCount;
-			Console.WriteLine($"GmLv::UpdateControls --  {time_end - time_start} ms");
-		}
+        }
 
         /// <summary>
         /// Finds the row whose absolute Index matches and clears the highlight on all other rows.
@@ -330,9 +339,8 @@ namespace DaldaLin.GuiControls
 		private void FocusNext()
 		{
             if (SelectedRow == null) return;
-            // Index is absolute while max_view_rows is a page size, so this bound only matches on
-            // the first page.
-            if (SelectedRow.Index >= max_view_rows) return;
+            // Index is absolute: the next row must still be on the current page.
+            if (SelectedRow.Index >= v_scroll_row_idx + rows.Count - 1) return;
 
 			RowSelected(SelectedRow.Index + 1);
 		}

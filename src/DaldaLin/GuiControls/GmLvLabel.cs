@@ -19,9 +19,18 @@ namespace DaldaLin.GuiControls
             Text = text;
             Height = 16;
             TextAlign = ContentAlignment.MiddleLeft;
-            BorderStyle = BorderStyle.FixedSingle;
             BackColor = Color.FromArgb(24, 24, 24);
             ForeColor = Color.LightGray;
+        }
+
+        /// <summary>
+        /// The border is drawn here rather than by BorderStyle: in a 16 px label a border leaves
+        /// 14 px, and Mono then draws no Japanese text at all (its fallback font's line is taller).
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            ControlPaint.DrawBorder(e.Graphics, ClientRectangle, Color.Black, ButtonBorderStyle.Solid);
         }
 
         protected override void OnClick(EventArgs e)
