@@ -62,6 +62,8 @@ namespace DaldaLin
                 y = 0;
             }
             pb.Location = new Point(x, y);
+            // A resize changes the image's size, so the size label follows it here.
+            this.toolStripStatusLabel_Sz.Text = pb.Image.Width.ToString() + " x " + pb.Image.Height.ToString();
 
         }
 
@@ -73,8 +75,8 @@ namespace DaldaLin
         private void 新規登録NToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The displayed image is stored as a new entry. The entry at idx and the manager are
-            // left unchanged.
-            tbaset.tba_image.InsertImage(this.pictureBox1.Image, "");
+            // left unchanged. InsertImage disposes the image it is given, so it gets a copy.
+            tbaset.tba_image.InsertImage((Image)this.pictureBox1.Image.Clone(), "");
         }
         void Save()
         {

@@ -88,6 +88,8 @@ namespace DaldaLin
             // Both panes start on the source manager. A similarity search switches the right pane
             // to the destination manager.
             dispImages = new DispImages(imSrc);
+            // The strip state is static too: reset, so the first Disp of this window builds it.
+            idxPrev = -1;
             imRefL = imSrc;
             imRefR = imSrc;
 
@@ -461,6 +463,9 @@ namespace DaldaLin
             // Scrolling selects the scrollbar position as the current index, with forward
             // direction.
             dispImages.Select((int)((HScrollBar)sender).Value, +1);
+            // The panes follow the new current index, as after a thumbnail click.
+            SetPath();
+            this.LoadFaceTrack();
             Disp();
         }
 
@@ -705,8 +710,8 @@ namespace DaldaLin
                 gr.Dispose();
                 pb.Invalidate();
 
-                // The click location is stored as given, in the overlay's control coordinates. No
-                // ConvertCoordinates mapping is applied here.
+                // The point is stored as given; the click handler has already mapped it to an
+                // image pixel with ConvertCoordinates.
                 ii.faceTrack.EyeL = p;
             }
             else
@@ -833,9 +838,7 @@ namespace DaldaLin
             } else
             {
                 var rec = list[0];
-                // On update, the record takes the face track's Guid as its anchor_guid. The insert
-                // branch leaves anchor_guid at its default value.
-                rec.anchor_guid = ipi.faceTrack.Guid;
+                // The record keeps its own anchor_guid, so Upsert updates that row.
                 rec.anchor_type = 100;
                 rec.target_guid = ipi.imageFile.GetGuid();
                 rec.target_type = 100;
@@ -984,7 +987,11 @@ namespace DaldaLin
         {
             if (editAnchorPoint == true)
             {
-                AddPoint(m_pb_L_wrap, m_md5L, m_guidL, ref m_LPicImageInfo, e.Location);
+                // The overlay shows its image zoomed (Mono keeps the docked size after Edit
+                // undocks the box), so the click is mapped to an image pixel first.
+                int x, y;
+                ConvertCoordinates(m_pb_L_wrap, out x, out y, e.X, e.Y);
+                AddPoint(m_pb_L_wrap, m_md5L, m_guidL, ref m_LPicImageInfo, new Point(x, y));
                 // Editing mode ends once the nose point, the third and last point, has been
                 // placed.
                 if (m_LPicImageInfo.faceTrack.Nose != null)
@@ -1127,14 +1134,15 @@ namespace DaldaLin
             {
                 dirPath = dlg.SelectedPath;
                 // In face view mode, the left image is the face and the right is the body.
-                // Otherwise the roles are swapped for the file name.
+                // Otherwise the roles are swapped for the file name. Bitmap.Save hands the path
+                // to libgdiplus as it is, so the separator is the platform's own.
                 if (faceViewMode == true)
                 {
-                    SaveMontageImage(m_LPicImageInfo, m_RPicImageInfo, dirPath + "\\");
+                    SaveMontageImage(m_LPicImageInfo, m_RPicImageInfo, dirPath + Path.DirectorySeparatorChar);
                 }
                 else
                 {
-                    SaveMontageImage(m_RPicImageInfo, m_LPicImageInfo, dirPath + "\\");
+                    SaveMontageImage(m_RPicImageInfo, m_LPicImageInfo, dirPath + Path.DirectorySeparatorChar);
                 }
             }
         }

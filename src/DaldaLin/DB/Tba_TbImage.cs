@@ -764,8 +764,10 @@ namespace DaldaLin.DB
                     else
                     {
                         // Image.FromStream needs the stream kept open for the image's lifetime, so
-                        // ms is not disposed here.
-                        img = Image.FromStream(ms);
+                        // ms is not disposed here. A JPEG decodes as 24bpp, which Mono's
+                        // libgdiplus does not draw on a double-buffered control (a PictureBox
+                        // stays blank): the image is handed on as a 32bpp copy.
+                        img = new Bitmap(Image.FromStream(ms));
                     }
                 }
                 reader.Close();
