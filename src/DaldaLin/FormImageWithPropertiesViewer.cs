@@ -78,6 +78,7 @@ namespace DaldaLin
             this.MouseWheel += new MouseEventHandler(this.Form_MouseWheel);
 
             LoadKeyMap();
+            LoadFunctionKeysMapFromKeyMapSettings(tagKeyMapSettings);
 
 
                 // Starts in one-image mode; dispPic only ever holds 1 or 2 and is both the number
@@ -185,6 +186,7 @@ namespace DaldaLin
             DarkNet.Instance.SetWindowThemeForms(dlg, Theme.Dark);
             if (DialogResult.OK != dlg.ShowDialog())
                 return;
+            this.tagKeyMapSettings = dlg.tagKeyMap;
             this.LoadFunctionKeysMapFromKeyMapSettings(dlg.tagKeyMap);
 
             // The list is rebuilt from scratch, so shortcuts removed in the dialog drop out of the
@@ -681,7 +683,7 @@ namespace DaldaLin
             if (im.GetImage(idx) == null)
                 return;
             FormOneImageDisp f = new FormOneImageDisp(im.GetImage(idx));
-            f.Show();
+            f.Show(this);
         }
     }
 }

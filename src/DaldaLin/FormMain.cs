@@ -409,7 +409,7 @@ namespace DaldaLin
 
         private void ImagePropertiesUpdated(string md5)
         {
-
+            this.gmLv1.UpdateControls();
         }
 
         void UpdateLvi(ListViewItem lvi, string name, DaldaLin.DB.ListViewRecord rec)
@@ -1468,6 +1468,7 @@ namespace DaldaLin
             this.Visible = false;
             dlg.ShowDialog();
             this.Visible = true;
+            this.gmLv1.UpdateControls();
         }
 
         private void イメージ表示VToolStripMenuItem_Click(object sender, EventArgs e)

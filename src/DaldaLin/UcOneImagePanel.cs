@@ -321,9 +321,9 @@ namespace DaldaLin
             // and fit to panel (Zoom, docked fill).
             if (pictureBoxPic.SizeMode != PictureBoxSizeMode.Normal)
             {
-                UpdatePictSize(pictureBoxPic);
                 pictureBoxPic.SizeMode = PictureBoxSizeMode.Normal;
                 pictureBoxPic.Dock = DockStyle.None;
+                UpdatePictSize(pictureBoxPic);
             }
             else
             {
