@@ -23,8 +23,9 @@ namespace DaldaLin
         {
             try
             {
-                // With pooling off, closing the connection releases the database file.
-                conn = new SqliteConnection(string.Format("Data Source = " + dbFullPath + ";Pooling=false"));
+                // With pooling off, closing the connection releases the database file. The full
+                // path gives SQLite the platform's separators (the callers join with backslashes).
+                conn = new SqliteConnection(string.Format("Data Source = " + System.IO.Path.GetFullPath(dbFullPath) + ";Pooling=false"));
 
                 conn.Open();
             }

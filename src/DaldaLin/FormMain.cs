@@ -993,6 +993,9 @@ namespace DaldaLin
 
                 return;
             }
+            // A right-click selects no node, so cb.sel_prj follows the clicked node here as it
+            // does in BeforeSelect; the menu handlers act on cb.sel_prj.
+            treeView1_BeforeSelect(sender, new TreeViewCancelEventArgs(tn, false, TreeViewAction.ByMouse));
             if (tn.Tag.GetType() == typeof(TniProject))
             {
 
@@ -1111,8 +1114,9 @@ namespace DaldaLin
         private void 新規作成ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // The dialog starts in the container folder's parent. For example, "C:\work\box" gives
-            // "C:\work\". With no backslash, LastIndexOf returns -1 and the start path is empty.
-            DlgNewProject dlg = new DlgNewProject(cb.solDirPath.Substring(0, cb.solDirPath.LastIndexOf("\\") + 1), cb.solName);
+            // "C:\work\". A path from File>Open under Mono has '/' separators. With no separator,
+            // LastIndexOfAny returns -1 and the start path is empty.
+            DlgNewProject dlg = new DlgNewProject(cb.solDirPath.Substring(0, cb.solDirPath.LastIndexOfAny(new[] { '\\', '/' }) + 1), cb.solName);
             if (DialogResult.OK != dlg.ShowDialog())
             {
                 return;
@@ -1154,9 +1158,9 @@ namespace DaldaLin
 
 
             // プロジェクト一つのみ作る
+            // CreateNewProject adds the project to cb.projects.
             ProjectInfo prj = new ProjectInfo();
             cb.projects = new List<ProjectInfo>();
-            cb.projects.Add(prj);
             cb.sel_prj = prj;
 
             prj.prjDirPath = dlg.GetProjectDirPath();
@@ -1356,7 +1360,11 @@ namespace DaldaLin
 
 
             // Thumbnail building starts only after the tree build has given each project an open
-            // prj.db. DoWork skips projects whose db is null.
+            // prj.db. DoWork skips projects whose db is null. A worker still busy with the file
+            // opened before is stopped first: RunWorkerAsync throws while it runs.
+            this.bgWorker.CancelAsync();
+            while (this.bgWorker.IsBusy)
+                Application.DoEvents();
             this.bgWorker.RunWorkerAsync();
 
             this.treeView1.ExpandAll();

@@ -73,13 +73,14 @@ namespace DaldaLin.GuiTreeView
 
             prjInf.db = null;
 
-            // The path is captured before the project is removed from the list. It is needed
-            // afterwards to remove the matching entry from ProjectPaths.
-            string relPath = prjInf.GetFileRelPath();
-            projects.Remove(prjInf);
+            // ProjectPaths[i] and projects[i] are paired by index, so the entry goes by the
+            // project's index: prjDirPath is relative to the container for a project read from
+            // the container file, but a full path for one created since it was opened.
+            int index = projects.IndexOf(prjInf);
+            projects.RemoveAt(index);
 
             // Requires solSettings to be non-null whenever a project is found.
-            solSettings.ProjectPaths.Remove(relPath);
+            solSettings.ProjectPaths.RemoveAt(index);
         }
     }
 }

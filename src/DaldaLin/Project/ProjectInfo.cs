@@ -25,8 +25,6 @@ namespace DaldaLin.Project
         public string GetFileRelPath()
         {
             // Example: with prjDirPath C:\p and prjName a, this gives C:\p\a.gmibprj.
-            // ContainerBoxInfo.DelPrj uses this same string as the key to remove from
-            // ProjectPaths.
             return prjDirPath + @"\" + prjName + ".gmibprj";
         }
     }
