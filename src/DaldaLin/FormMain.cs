@@ -51,6 +51,10 @@ namespace DaldaLin
 
             // The window starts at 70% of the screen. A 1920x1080 screen gives 1344x756.
             Screen myScreen = Screen.FromControl(this);
+            // FromControl makes the window on Windows but not under Mono, where a window made after
+            // FormMain_Load keeps that handler's Enabled = false for good and the menu bar stays
+            // dead after a refused licence. Asking for the handle makes it here on both.
+            IntPtr handle = this.Handle;
             Width = ((int)(myScreen.Bounds.Width * 0.7));
             Height = ((int)(myScreen.Bounds.Height * 0.7));
             StartPosition = FormStartPosition.CenterScreen;
