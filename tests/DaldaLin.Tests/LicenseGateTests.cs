@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -19,6 +20,9 @@ namespace DaldaLin.Tests
         static void AssertLocked(FormMain f)
         {
             Assert.True(f.Enabled);
+            // The window itself takes input, so the menu bar works (Mono keeps its own flag).
+            var isEnabled = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            Assert.True((bool)isEnabled.Invoke(null, new object[] { f.Handle }));
             Assert.False(ModalDriver.Field<Control>(f, "treeView1").Enabled);
             Assert.False(ModalDriver.Field<Control>(f, "gmLv1").Enabled);
             Assert.False(ModalDriver.Field<Control>(f, "panel1").Enabled);
@@ -30,13 +34,19 @@ namespace DaldaLin.Tests
             string appData = UseTempAppData();
 
             // No licence file: the start asks which licence; cancelling leaves the panels locked.
+            // Run as Program runs it: Mono treats the main form of Application.Run apart.
             using (var drv = new ModalDriver(f => DialogResult.Cancel))
             using (var form = new FormMain())
             {
-                form.Show();
-                Application.DoEvents();
+                Exception failed = null;
+                form.Shown += (s, e) =>
+                {
+                    try { AssertLocked(form); } catch (Exception ex) { failed = ex; }
+                    form.Close();
+                };
+                Application.Run(form);
                 Assert.Contains(drv.Opened, o => o.StartsWith("DlgSelectLicense"));
-                AssertLocked(form);
+                Assert.Null(failed);
             }
 
             // The paid licence through the Stripe stand-in: the address has no subscription.
