@@ -31,14 +31,7 @@ namespace DaldaLin
 
         internal void buttonOK_Click(object sender, EventArgs e)
         {
-            // Value also takes in text still being typed, brought into the range. Mono's
-            // NumericUpDown misses a first edit that replaces an initial 0, so the text is read.
-            decimal typed;
-            if (decimal.TryParse(numericUpDownVal.Text, out typed))
-            {
-                numericUpDownVal.Value = Math.Max(numericUpDownVal.Minimum, Math.Min(numericUpDownVal.Maximum, typed));
-            }
-            value = (int)numericUpDownVal.Value;
+            value = (int)DlgLayout.NumValue(numericUpDownVal);
             DialogResult = DialogResult.OK;
         }
     }

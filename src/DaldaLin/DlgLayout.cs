@@ -89,6 +89,20 @@ namespace DaldaLin
         }
 
         /// <summary>
+        /// The value with the text still being typed taken in, brought into the range. Mono's
+        /// NumericUpDown misses a first edit that replaces an initial 0, so the text is read.
+        /// </summary>
+        internal static decimal NumValue(NumericUpDown n)
+        {
+            decimal typed;
+            if (decimal.TryParse(n.Text, out typed))
+            {
+                n.Value = Math.Max(n.Minimum, Math.Min(n.Maximum, typed));
+            }
+            return n.Value;
+        }
+
+        /// <summary>
         /// One line per master tag, in the order of tags, ticked where isChecked says so.
         /// </summary>
         internal static void FillTagList(CheckedListBox box, List<MstTagRecord> tags, Predicate<MstTagRecord> isChecked)
