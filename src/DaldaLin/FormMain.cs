@@ -447,6 +447,8 @@ namespace DaldaLin
             this.toolStripMainStatusLabelRecords.Text = "";
             if ("" == image_table_name)
             {
+                // The shown list is gmLv1; listView1 above stays hidden.
+                this.gmLv1.DataSource = null;
                 return;
             }
             InitTbas(prj, image_table_name);
@@ -1690,7 +1692,6 @@ namespace DaldaLin
             InitTreeViewUnderTheDB(cb.sel_prj, tpn);
             DisposeTbas(cb.sel_prj);
             InitListView(cb.sel_prj, "");
-            gmLv1.DataSource = null;
         }
 
         /// <summary>
