@@ -21,6 +21,9 @@ namespace DaldaLin.Tests
         public ModalDriver(params Func<Form, DialogResult>[] answers)
         {
             this.answers = new Queue<Func<Form, DialogResult>>(answers);
+            // Mono's file dialogs start in the folder they showed last (kept in ~/.mono/mwf_config);
+            // one since removed makes them refuse every file, so it is forgotten here.
+            typeof(Form).Assembly.GetType("System.Windows.Forms.MWFConfig")?.GetMethod("RemoveClassValue")?.Invoke(null, new object[] { "FileDialog", "LastFolder" });
             foreach (Form f in Application.OpenForms) seen.Add(f);
             timer.Tick += (s, e) =>
             {
