@@ -763,11 +763,14 @@ namespace DaldaLin.DB
                     }
                     else
                     {
-                        // Image.FromStream needs the stream kept open for the image's lifetime, so
-                        // ms is not disposed here. A JPEG decodes as 24bpp, which Mono's
-                        // libgdiplus does not draw on a double-buffered control (a PictureBox
-                        // stays blank): the image is handed on as a 32bpp copy.
-                        img = new Bitmap(Image.FromStream(ms));
+                        // A JPEG decodes as 24bpp, which Mono's libgdiplus does not draw on a
+                        // double-buffered control (a PictureBox stays blank): the image is handed
+                        // on as a 32bpp copy, which needs neither the decoded image nor ms.
+                        using (ms)
+                        using (var decoded = Image.FromStream(ms))
+                        {
+                            img = new Bitmap(decoded);
+                        }
                     }
                 }
                 reader.Close();
