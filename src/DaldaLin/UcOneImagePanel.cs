@@ -343,9 +343,9 @@ namespace DaldaLin
                 return;
             }
 
-            // RotateFlip changes the shared Image in place, and Rotate270 turns it 90° clockwise.
+            // RotateFlip changes the shared Image in place, and Rotate90 turns it 90° clockwise.
             // Width and height swap, so Normal mode needs recentring before the repaint.
-            pictureBoxPic.Image.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
+            pictureBoxPic.Image.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
 
             if (pictureBoxPic.SizeMode == PictureBoxSizeMode.Normal)
             {
@@ -363,9 +363,9 @@ namespace DaldaLin
                 return;
             }
 
-            // Rotate90 turns the image 90° counter-clockwise. It is the same in-place change as
+            // Rotate270 turns the image 90° counter-clockwise. It is the same in-place change as
             // RotR.
-            pictureBoxPic.Image.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
+            pictureBoxPic.Image.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
 
             if (pictureBoxPic.SizeMode == PictureBoxSizeMode.Normal)
             {

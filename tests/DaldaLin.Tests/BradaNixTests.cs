@@ -60,6 +60,31 @@ namespace DaldaLin.Tests
         }
 
         [Fact]
+        public void TZListView_DrawsItsColumnHeader()
+        {
+            using (var form = new Form { ClientSize = new Size(300, 120) })
+            {
+                var lv = new TZListView { View = View.Details, Dock = DockStyle.Fill };
+                lv.Columns.Add("WWWWWWWW", 250);
+                lv.Items.Add("item");
+                form.Controls.Add(lv);
+                form.Show();
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                // What the screen shows over the first column's header: its title and edges are dark.
+                using (var shot = new Bitmap(250, 16))
+                {
+                    using (var g = Graphics.FromImage(shot))
+                        g.CopyFromScreen(lv.PointToScreen(Point.Empty), Point.Empty, shot.Size);
+                    int dark = 0;
+                    for (int x = 0; x < shot.Width; x++)
+                        for (int y = 0; y < shot.Height; y++)
+                            if (shot.GetPixel(x, y).GetBrightness() < 0.3f) dark++;
+                    Assert.True(dark > 20, "dark pixels in the header: " + dark);
+                }
+            }
+        }
+
+        [Fact]
         public void TZForm_ThemeSwitch_PicksRendererColorTableAndBorder()
         {
             var cases = new (ThemeType theme, Type renderer, Type table, Color border)[]

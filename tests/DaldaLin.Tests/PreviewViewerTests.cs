@@ -210,11 +210,15 @@ namespace DaldaLin.Tests
             Click(v, "toolStripButtonFit_Click");
             Assert.Equal(PictureBoxSizeMode.Zoom, pic.SizeMode);
 
+            // A white top-left corner goes to the top right on a clockwise turn, and back on Rot90L.
             Size before = pic.Image.Size;
+            ((Bitmap)pic.Image).SetPixel(0, 0, Color.White);
             Click(v, "toolStripButtonRot90R_Click");
             Assert.Equal(new Size(before.Height, before.Width), pic.Image.Size);
+            Assert.Equal(Color.White.ToArgb(), ((Bitmap)pic.Image).GetPixel(before.Height - 1, 0).ToArgb());
             Assert.True((bool)Call(v, "ProcessDialogKey", Keys.Control | Keys.Left));
             Assert.Equal(before, pic.Image.Size);
+            Assert.Equal(Color.White.ToArgb(), ((Bitmap)pic.Image).GetPixel(0, 0).ToArgb());
 
             Click(v, "toolStripButtonDisp2Panel_Click");
             Assert.True(ModalDriver.Field<Panel>(v, "panelR").Visible);

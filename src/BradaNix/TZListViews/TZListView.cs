@@ -56,6 +56,8 @@ namespace BradaNix.TZListViews
         protected override void OnDrawColumnHeader(DrawListViewColumnHeaderEventArgs e)
         {
             base.OnDrawColumnHeader(e);
+
+            e.DrawDefault = true;
         }
 
 
