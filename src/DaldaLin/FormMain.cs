@@ -474,10 +474,14 @@ namespace DaldaLin
         }
         /// <summary>
         /// UseShellExecute lets the shell open the URL in the default browser rather than treating
-        /// it as a program path.
+        /// it as a program path. Off Windows there is no such shell: the desktop opener gets the URL.
         /// </summary>
         Process OpenUrl(string url)
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                return Process.Start("xdg-open", url);
+            }
 
             var psi = new ProcessStartInfo
             {

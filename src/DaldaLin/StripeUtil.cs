@@ -107,7 +107,7 @@ namespace DaldaLin
 				customer_id = results.Data[0].Id;
 			}
 
-			return true;
+			return customer_id != null;
 		}
 
 		private static string EscapeSearchValue(string value)

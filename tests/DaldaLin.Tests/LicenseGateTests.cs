@@ -49,11 +49,12 @@ namespace DaldaLin.Tests
                 Assert.Null(failed);
             }
 
-            // The paid licence through the Stripe stand-in: the address has no subscription.
+            // The paid licence through the Stripe stand-in: an address with no customer is told so.
+            string message = null;
             using (var drv = new ModalDriver(
                 f => { ((DlgSelectLicense)f).selectedLic = 0; return DialogResult.OK; },
                 f => { ((DlgInputString)f).val = "nobody@example.com"; return DialogResult.OK; },
-                f => DialogResult.OK))
+                f => { message = ModalDriver.Field<string>(f, "msgbox_text"); return DialogResult.OK; }))
             using (var form = new FormMain())
             {
                 form.Show();
@@ -61,6 +62,7 @@ namespace DaldaLin.Tests
                 Assert.Equal(0, drv.Unanswered);
                 AssertLocked(form);
             }
+            Assert.StartsWith("ユーザーが見つかりませんでした。", message);
             Assert.False(File.Exists(Path.Combine(appData, "GRIDMEDIUM", "DaldaLin", "license_settings.json")));
 
             // A monitor key that does not decrypt is refused.
@@ -76,6 +78,46 @@ namespace DaldaLin.Tests
                 AssertLocked(form);
             }
             Assert.False(File.Exists(Path.Combine(appData, "GRIDMEDIUM", "DaldaLin", "monitor_license_settings.json")));
+        }
+
+        [Fact]
+        public void HelpLinks_HandTheirUrlToTheDesktopOpener_AndTheWindowStays()
+        {
+            UseTempAppData();
+            // A stand-in xdg-open first on PATH records the URL it is given.
+            string bin = Path.Combine(Path.GetTempPath(), "daldalin_bin_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(bin);
+            string opener = Path.Combine(bin, "xdg-open"), urls = Path.Combine(bin, "urls.txt");
+            File.WriteAllText(opener, "#!/bin/sh\necho \"$1\" >> \"" + urls + "\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + opener).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                using (new ModalDriver(f => DialogResult.Cancel))
+                using (var form = new FormMain())
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var expected = new[] {
+                        ("製品ToolStripMenuItem", "http://www.bralebex.com/products/daldalin/"),
+                        ("購入ToolStripMenuItem", "https://buy.stripe.com/7sI7sW6Pf2XIbAI289"),
+                        ("支払い確認ToolStripMenuItem", "https://billing.stripe.com/p/login/28o4i3fnZ6EUdeodQQ") };
+                    for (int i = 0; i < expected.Length; i++)
+                    {
+                        ModalDriver.Field<ToolStripMenuItem>(form, expected[i].Item1).PerformClick();
+                        for (int t = 0; t < 100 && (!File.Exists(urls) || File.ReadAllLines(urls).Length <= i); t++)
+                            System.Threading.Thread.Sleep(50);
+                        Assert.Equal(expected[i].Item2, File.ReadAllLines(urls)[i]);
+                    }
+                    Application.DoEvents();
+                    Assert.True(form.Visible && !form.IsDisposed);
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
         }
     }
 }
