@@ -1014,8 +1014,10 @@ namespace DaldaLin
 
                 var tn_table = tn;
                 var tag_table = (TniImageTable)tn_table.Tag;
-                // Clicking a table makes it the current source even if the selection does not
+                // Clicking a table, right or left, selects it, so the list shows the table that
+                // the menus act on, and makes it the current source even if the selection does not
                 // change. Menu handlers such as Import, Export and Delete read sel_tbaset_src.
+                treeView1.SelectedNode = tn;
                 InitTbas(cb.sel_prj, tag_table.TableName);
                 SetNodeTagToMenuItems(tn.ContextMenuStrip.Items, tn);
             }
@@ -1509,6 +1511,7 @@ namespace DaldaLin
             this.Visible = false;
             dlg.ShowDialog();
             this.Visible = true;
+            this.gmLv1.UpdateControls();
         }
 
         private void イメージ編集EToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1603,7 +1606,7 @@ namespace DaldaLin
             if (result == DialogResult.OK)// インポート終了
             {
                 // 確認済みにして移動する場合
-                tmp_tbaset.MoveTo(prj.sel_tbaset_src, dlg.import_passed, dlg.dont_import_failed);
+                tmp_tbaset.MoveTo(prj.sel_tbaset_src, dlg.import_passed, dlg.dont_import_failed, dlg.clear_pass_fail_flag);
             }
             // The staging table is emptied whether or not the user confirmed, so the next import
             // starts from an empty "__Temporary__".

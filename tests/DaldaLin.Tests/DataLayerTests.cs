@@ -104,7 +104,7 @@ namespace DaldaLin.Tests
                 Assert.True(tmp.tba_image.SelectImage(img0.md5, out Image img, out _));
                 Assert.True(tmp.tba_Thmbnail.RegThumbnail(img0.md5, img));
 
-                tmp.MoveTo(dest, pass, dontFail);
+                tmp.MoveTo(dest, pass, dontFail, false);
                 Assert.True(tmp.DeleteAllRec());
 
                 Assert.Empty(List(tmp, null));

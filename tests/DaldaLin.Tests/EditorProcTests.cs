@@ -10,6 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DaldaLin.DB;
 using DaldaLin.FileAccess;
+using DaldaLin.GuiControls;
 using DaldaLin.GuiTreeView;
 using DaldaLin.Project;
 using Xunit;
@@ -119,6 +120,10 @@ namespace DaldaLin.Tests
                 // The main window's worker makes the thumbnails.
                 Call(main, "bgWorker_DoWork", null, new DoWorkEventArgs(null));
                 Assert.True(set.tba_Thmbnail.Select(old.md5, out _));
+                // The list is shown, as a user sees it before the editor opens.
+                using (new ModalDriver(f => DialogResult.Cancel))
+                    main.Show();
+                Call(main, "InitListView", prj, set.tba_image.TableName);
 
                 var item = new ToolStripMenuItem { Tag = new TreeNode { Tag = new TniImageTable(prj, set.tba_image.TableName) } };
                 PixelFormat reloaded = 0;
@@ -143,6 +148,9 @@ namespace DaldaLin.Tests
                 Assert.True(set.tba_image_prop.Select(saved.md5, out var prop));
                 Assert.Equal(3, prop.like);
                 Assert.False(set.tba_Thmbnail.Select(old.md5, out _));
+                // The list shows the saved image, under its new md5 and size.
+                var row = Get<GmDbLv>(main, "gmLv1").Rows.Single(r => (string)r.Tag == saved.md5);
+                Assert.Equal(saved.width.ToString(), row.Items[8].Value);
 
                 Call(main, "bgWorker_DoWork", null, new DoWorkEventArgs(null));
                 Assert.True(set.tba_Thmbnail.Select(saved.md5, out var thumb));

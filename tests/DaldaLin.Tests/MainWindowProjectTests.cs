@@ -284,7 +284,8 @@ namespace DaldaLin.Tests
             Assert.DoesNotContain("cats", Tables(b.db).Keys);
             Assert.Equal("A[イメージコレクション[cats]],B[イメージコレクション[]]", Outline(Tree.Nodes));
 
-            // Edit and view open on the staging table, then OK moves the passed images only.
+            // Edit and view open on the staging table, then OK moves the passed images only, with
+            // their Pass/Fail flags cleared as the third box asks.
             string folder = MakeImages("pics", 3);
             string staging = Tables(a.db)["__Temporary__"];
             var seen = new List<string>();
@@ -305,10 +306,12 @@ namespace DaldaLin.Tests
             };
             using (new ModalDriver(Choose(folder),
                 Click("buttonEdit"), staged, Click("buttonSettingProperties"), staged,
-                Click("buttonRunImport", "checkBoxPass")))
+                Click("buttonRunImport", "checkBoxPass", "checkBoxClearFlag")))
                 RightClick(Collection(0), "インポートIToolStripMenuItem1");
             Assert.Equal(new[] { "FormImageEditor:3", "FormImageWithPropertiesViewer:3" }, seen);
-            Assert.Equal(new[] { "pics0" }, Images(a.db, Tables(a.db)["pics"]).Select(r => r.img_rec.name));
+            var pics = Assert.Single(Images(a.db, Tables(a.db)["pics"]));
+            Assert.Equal("pics0", pics.img_rec.name);
+            Assert.Equal(0, pics.prop_rec.pass);
             Assert.Empty(Images(a.db, staging));
 
             // Cancel leaves the new table empty.

@@ -185,6 +185,16 @@ namespace DaldaLin.Tests
             Assert.Equal(33, listed["inmem"].img_rec.width);
             Assert.Contains("one00", listed.Keys);
             Assert.Contains("more02", listed.Keys);
+
+            // A right-click on another table selects it, so the list shows the table its menu
+            // acted on: a row of it previews and goes to the trash.
+            using (new ModalDriver(f => DialogResult.Cancel))
+                TableMenu(Node("other"), "イメージ表示VToolStripMenuItem");
+            Assert.All(Names(), n => Assert.StartsWith("other", n));
+            ClickRow(lv.Rows[0]);
+            Assert.NotNull(ModalDriver.Field<UcOneImagePanel>(form, "ucOneImagePanelPreview").GetImage());
+            ListMenu("ごみ箱へ移動TToolStripMenuItem");
+            Assert.Equal(11, Listed().Count);
         }
 
         [Fact]
@@ -207,11 +217,11 @@ namespace DaldaLin.Tests
             // Written one after the other in the list's order (ties keep that order).
             Assert.Equal(expected, files.OrderBy(f => f.LastWriteTimeUtc).ThenBy(f => expected.IndexOf(f.Name)).Select(f => f.Name));
 
-            // Rename acts on the node the menu was opened on, not on the selected one.
+            // Rename acts on the node the menu was opened on, which the right-click selects.
             using (new ModalDriver(f => { ((DlgInputString)f).val = "renamed"; return DialogResult.OK; }))
                 TableMenu(Node("other"), "名前変更ToolStripMenuItem", "名前の変更ToolStripMenuItem_Click");
             Assert.Equal(new[] { "pics", "renamed" }, tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
-            Assert.Equal("pics", tree.SelectedNode.Text);
+            Assert.Equal("renamed", tree.SelectedNode.Text);
 
             using (var drv = new ModalDriver(f => DialogResult.Yes))
                 TableMenu(Node("pics"), "削除DToolStripMenuItem");
@@ -264,13 +274,19 @@ namespace DaldaLin.Tests
             Assert.True(menu.Visible);
             menu.Close();
 
-            // Rename: the row shows what the list shows for the record, in the same columns.
+            // Rename, after a Pass in the preview rebuilt the rows: the row shows what the list
+            // shows for the record, in the same columns, and stays selected.
             var row = lv.Rows[1];
             ClickRow(row);
             string md5 = (string)row.Tag;
+            Invoke(preview, "pictureBoxPass_Click", null, EventArgs.Empty);
             using (new ModalDriver(f => { ((DlgInputString)f).val = "pics10b"; return DialogResult.OK; }))
                 ListMenu("名称変更RToolStripMenuItem");
+            row = lv.Rows.Single(r => (string)r.Tag == md5);
+            Assert.Same(row, lv.SelectedRow);
             Assert.Equal("pics10b", row.Controls[0].Text);
+            Assert.Equal("Pass", row.Controls[3].Text);
+            Assert.Equal(Color.FromArgb(128, 128, 128), row.Controls[0].BackColor);
             var shown = Cells(row);
             lv.UpdateControls();
             Assert.Equal(shown, Cells(lv.Rows.Single(r => (string)r.Tag == md5)));

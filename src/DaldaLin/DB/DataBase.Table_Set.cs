@@ -171,9 +171,10 @@ namespace DaldaLin.DB
         /// <summary>
         /// With pass set, only passed images move. With dontFail set, passed and unrated images
         /// move. With neither set, all three flags are false and the result depends on how
-        /// SelectAll treats an empty filter. Always returns true.
+        /// SelectAll treats an empty filter. With clearPassFail set, the moved images arrive with
+        /// pass and fail cleared. Always returns true.
         /// </summary>
-        public bool MoveTo(TbaSet_Image dest, bool pass, bool dontFail)
+        public bool MoveTo(TbaSet_Image dest, bool pass, bool dontFail, bool clearPassFail)
         {
             FilterInfo fi = new FilterInfo();
 
@@ -204,6 +205,12 @@ namespace DaldaLin.DB
                 // by the image guid.
                 this.tba_image.MoveTo(dest.tba_image.TableName, lv_rec.img_rec.md5);
                 this.tba_image_prop.MoveTo(dest.tba_image_prop.GetImageLinkedTableName(), lv_rec.img_rec.md5);
+                if (clearPassFail && lv_rec.prop_rec.pass != null)
+                {
+                    lv_rec.prop_rec.pass = 0;
+                    lv_rec.prop_rec.fail = 0;
+                    dest.tba_image_prop.UpsertProperty(lv_rec.prop_rec);
+                }
                 this.tba_Thmbnail.MoveTo(dest.tba_Thmbnail.GetImageLinkedTableName(), lv_rec.img_rec.md5);
 
                 this.tba_image_comments.MoveTo(dest.tba_image_comments.GetImageLinkedTableName(), lv_rec.img_rec.md5);

@@ -222,6 +222,10 @@ namespace DaldaLin.GuiControls
 				this.Controls.Add(row);
 				vpos ++;
             }
+			// The selection follows its record onto the new rows, so the list menu acts on a row
+			// that is shown.
+			SelectedRow = rows.Find(r => (string)r.Tag == (string)SelectedRow?.Tag);
+			SelectedRow?.UpdateSelectedColor(true);
 
             ResumeLayout();
 			long time_end = System.Environment.TickCount;
