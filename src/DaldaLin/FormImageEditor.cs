@@ -55,8 +55,12 @@ namespace DaldaLin
             // becomes 800x600; in an 800x379 panel, x = 0 and y = (379-600)/2 = -110.
             int x = (panel1.Width - pb.Size.Width) / 2;
             int y = (panel1.Height - pb.Size.Height) / 2;
-            // y is clamped to 0 so the top of a tall image stays at the panel's scroll origin and
-            // can be reached. x is not clamped.
+            // x and y are clamped to 0 so the left and top of a large image stay at the panel's
+            // scroll origin and can be reached.
+            if (x < 0)
+            {
+                x = 0;
+            }
             if (y < 0)
             {
                 y = 0;
@@ -145,10 +149,12 @@ namespace DaldaLin
             {
                 return;
             }
-            // Resizing works on a fresh Bitmap copy of the displayed image. The copy is disposed
-            // only after the result has replaced the picture box image.
+            // Resizing works on a fresh Bitmap copy of the displayed image. The copy and the
+            // previously displayed image are disposed only after the result has replaced it.
             Bitmap src = new Bitmap(pictureBox1.Image);
+            Image old = pictureBox1.Image;
             this.pictureBox1.Image = ImageProc.Resize(src, scale);
+            old.Dispose();
             src.Dispose();
             UpdatePictSize(this.pictureBox1);
 
@@ -179,7 +185,9 @@ namespace DaldaLin
                 return;
             }
             Bitmap src = new Bitmap(pictureBox1.Image);
+            Image old = pictureBox1.Image;
             this.pictureBox1.Image = ImageProc.Resize(src, 0.125);
+            old.Dispose();
             src.Dispose();
             UpdatePictSize(this.pictureBox1);
 
@@ -191,7 +199,9 @@ namespace DaldaLin
 
         void disp()
         {
+            Image old = pictureBox1.Image;
             pictureBox1.Image = im.GetImage(idx);
+            old?.Dispose();
             // When there is no image, the status labels keep their previous text.
             if (pictureBox1.Image == null)
             {
@@ -268,7 +278,11 @@ namespace DaldaLin
             int num = im.Count();
             for (int i = 0; i < num; i++)
             {
-                Bitmap bmp = ImageProc.Resize(new Bitmap(im.GetImage(i)), scale);
+                Image img = im.GetImage(i);
+                Bitmap src = new Bitmap(img);
+                Bitmap bmp = ImageProc.Resize(src, scale);
+                src.Dispose();
+                img.Dispose();
                 string md5;
                 tbaset.UpdateImage(im.GetMd5(i), bmp, out md5);
                 im.ReloadImage(i, md5);

@@ -299,10 +299,9 @@ namespace DaldaLin
         //スライドショー
         public void MyClock(object sender, System.EventArgs e)
         {
-            // The wrap test adds 1 rather than dispPic, so in two-image mode with 5 images at idx
-            // 4 the check fails and the show wraps to 0, but at idx 3 idx moves to 5 and both
-            // panels go blank for one tick.
-            if (im.Count() > (idx + 1))
+            // The show steps by dispPic only while a full step still lands on an image, as FW
+            // does; otherwise it wraps to 0. In two-image mode with 5 images at idx 3 it wraps.
+            if (im.Count() > (idx + dispPic))
             {
                 idx += dispPic;
                 disp();
@@ -612,9 +611,9 @@ namespace DaldaLin
                     return base.ProcessDialogKey(keyData);
             }
 
-            // Every Shift combination is swallowed here, yet Shift+F5 still reaches Form_KeyDown
-            // because function keys do not pass through ProcessDialogKey.
-            if ((keyData & System.Windows.Forms.Keys.Shift) > 0)
+            // Every Shift combination is swallowed here except Shift+F5, which must reach
+            // Form_KeyDown to stop the slide show.
+            if ((keyData & System.Windows.Forms.Keys.Shift) > 0 && (keyData & System.Windows.Forms.Keys.KeyCode) != Keys.F5)
                 return true;
 
             // The switch matches the whole keyData, so a key held with Alt falls to the default

@@ -82,12 +82,12 @@ namespace DaldaLin
 
 		private void toolStripButtonMoveUp_Click(object sender, EventArgs e)
 		{
-			pictureBoxL.Location = new Point(pictureBoxL.Location.X, pictureBoxL.Location.Y + 50);
+			pictureBoxL.Location = new Point(pictureBoxL.Location.X, pictureBoxL.Location.Y - 50);
 		}
 
 		private void toolStripButtonMoveDown_Click(object sender, EventArgs e)
 		{
-			pictureBoxL.Location = new Point(pictureBoxL.Location.X, pictureBoxL.Location.Y - 50);
+			pictureBoxL.Location = new Point(pictureBoxL.Location.X, pictureBoxL.Location.Y + 50);
 		}
 
 		private void toolStripButtonMoveL_Click(object sender, EventArgs e)
@@ -156,7 +156,7 @@ namespace DaldaLin
 				return;
 			}
 
-			pictureBoxL.Image.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
+			pictureBoxL.Image.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
 			pictureBoxL.Refresh();
 		}
 
@@ -167,7 +167,7 @@ namespace DaldaLin
 				return;
 			}
 
-			pictureBoxL.Image.RotateFlip(System.Drawing.RotateFlipType.Rotate90FlipNone);
+			pictureBoxL.Image.RotateFlip(System.Drawing.RotateFlipType.Rotate270FlipNone);
 			pictureBoxL.Refresh();
 
 		}

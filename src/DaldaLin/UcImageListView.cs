@@ -57,7 +57,10 @@ namespace DaldaLin
 		{
 
 			this.imageProc.Init();
-			dispImages.Select((int)((PictureBox)sender).Tag, 0);
+			lock (dispImages)
+			{
+				dispImages.Select((int)((PictureBox)sender).Tag, 0);
+			}
 			if (thumbnailClick != null)
 			{
 				thumbnailClick.Invoke(sender, e);
@@ -168,9 +171,9 @@ namespace DaldaLin
 						if (((PictureBox)c).Image != null)
 						{
 							((PictureBox)c).Image.Dispose();
-							((PictureBox)c).Dispose();
 						}
 					}
+					c.Dispose();
 				}
 
 				panel1.Controls.Clear();

@@ -226,7 +226,15 @@ namespace DaldaLin
             tbaImageSet.tba_image_comments.Select(md5, out comments);
 
             // ------------------
-            // Remove all items created dynamically to reset the state.
+            // Remove all items created dynamically to reset the state. The comment labels are
+            // disposed; the picture box is kept.
+            for (int i = panelPic.Controls.Count - 1; i >= 0; i--)
+            {
+                if (panelPic.Controls[i] != pictureBoxPic)
+                {
+                    panelPic.Controls[i].Dispose();
+                }
+            }
             panelPic.Controls.Clear();
 
             // ------------------

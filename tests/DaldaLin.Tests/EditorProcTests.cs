@@ -191,6 +191,14 @@ namespace DaldaLin.Tests
             Call(f, "toolStripButtonFW_Click");
             Assert.Equal(new Size((int)recs[2].width, 400), Shown(f).Size);
             Assert.Equal(recs.Select(r => r.md5), Recs(set).Select(r => r.md5));
+
+            // At 200% in a narrower window the picture is wider than the panel: its left edge
+            // stays at the scroll origin, so all of it can be scrolled to.
+            f.ClientSize = new Size(500, 450);
+            Call(f, "DispZoom200Per_toolStripMenuItem_Click");
+            var pb = Get<PictureBox>(f, "pictureBox1");
+            Assert.True(pb.Width > Get<Panel>(f, "panel1").Width);
+            Assert.Equal(new Point(0, 0), pb.Location);
         }
 
         [Fact]
@@ -208,19 +216,39 @@ namespace DaldaLin.Tests
             Assert.Equal(new Size(Shown(f).Width / 2, 100), Get<PictureBox>(f, "pictureBox1").Size);
         }
 
+        /// <summary>The editor's manager, keeping each image it hands out (they are the caller's to dispose).</summary>
+        class KeepingManager : ImageDbManager
+        {
+            public readonly List<Image> handedOut = new List<Image>();
+
+            public KeepingManager(TbaSet_Image set) : base(set.tba_image, set.tba_Thmbnail, set.vw_lv, null, null, "", false, false, true) { }
+
+            public override Image GetImage(int idx)
+            {
+                var img = base.GetImage(idx);
+                handedOut.Add(img);
+                return img;
+            }
+        }
+
         [Fact]
         public void Editor_BatchEdit_AsksFirst_ThenResizesEveryStoredImage()
         {
             var set = Table("faces", 3, 230);
-            var f = Editor(set);
+            var im = new KeepingManager(set);
+            var f = new FormImageEditor(set, im, 0);
+            f.Show();
             using (new ModalDriver(m => DialogResult.No))
                 Call(f, "toolStripMenuItem_BatchModRes50Per_Click");
             Assert.All(Recs(set), r => Assert.Equal(400, r.height));
 
+            int before = im.handedOut.Count;
             using (new ModalDriver(m => DialogResult.Yes))
                 Call(f, "toolStripMenuItem_BatchModRes25Per_Click");
             Assert.All(Recs(set), r => Assert.Equal(100, r.height));
             Assert.Equal(100, Shown(f).Height);
+            // Each image loaded for the batch is released once its resized copy is stored.
+            Assert.All(im.handedOut.Skip(before).Take(3), img => Assert.Throws<ArgumentException>(() => img.Width));
         }
 
         /// <summary>

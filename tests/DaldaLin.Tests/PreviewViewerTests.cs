@@ -66,6 +66,16 @@ namespace DaldaLin.Tests
             Call(o, handler, o, new KeyEventArgs(k));
         }
 
+        /// <summary>
+        /// A key press as Windows Forms hands it to the viewer: ProcessDialogKey first, and the
+        /// form's KeyDown (it previews keys) only when ProcessDialogKey does not take the key.
+        /// </summary>
+        static void Press(Form v, Keys k)
+        {
+            if (!(bool)Call(v, "ProcessDialogKey", k))
+                Key(v, "Form_KeyDown", k);
+        }
+
         FormImageWithPropertiesViewer NewViewer(ProjectSettings prjSettings)
         {
             // As FormMain.ShowImageViewer builds it, shown without blocking.
@@ -190,6 +200,20 @@ namespace DaldaLin.Tests
             Click(v, "toolStripButtonStop_Click");
             Assert.False(timer.Enabled);
             Assert.True(ModalDriver.Field<Control>(v, "ucOneImagePanelL").Enabled);
+
+            // F5 starts it from the keyboard and Shift+F5 stops it.
+            Press(v, Keys.F5);
+            Assert.True(timer.Enabled);
+            Press(v, Keys.Shift | Keys.F5);
+            Assert.False(timer.Enabled);
+
+            // Showing two images from the second-to-last, the next tick wraps to the first pair.
+            Assert.True((bool)Call(v, "ProcessDialogKey", Keys.Right));
+            Click(v, "toolStripButtonDisp2Panel_Click");
+            Assert.Equal("2 / 3", Counter(v));
+            v.MyClock(null, EventArgs.Empty);
+            Assert.Equal("1 / 3", Counter(v));
+            Assert.NotNull(ModalDriver.Field<UcOneImagePanel>(v, "ucOneImagePanelL").GetImage());
         }
 
         [Fact]
