@@ -130,8 +130,7 @@ namespace DaldaLin
         bool sort_by_desc = false;
         /// <summary>
         /// Clicking the column already sorted flips the direction. A new column keeps the current
-        /// direction. The list is then reloaded from the database, so a table must already be
-        /// selected.
+        /// direction. The list is then reloaded from the database when a table is selected.
         /// </summary>
         void OnColHedClicked(string col_name)
         {
@@ -141,7 +140,9 @@ namespace DaldaLin
             }
             sort_col_name = col_name;
 
-            var table_name = cb.sel_prj.sel_tbaset_src.tba_image.TableName;
+            var table_name = cb?.sel_prj?.sel_tbaset_src?.tba_image.TableName;
+            if (table_name == null)
+                return;
             InitListView(cb.sel_prj, table_name);
         }
 

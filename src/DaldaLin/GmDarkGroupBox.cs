@@ -26,13 +26,13 @@ namespace DaldaLin
         protected override void OnPaint(PaintEventArgs e)
         {
             Size tSize = TextRenderer.MeasureText(this.Text, this.Font);
-            Rectangle borderRect = e.ClipRectangle;
+            Rectangle borderRect = this.ClientRectangle;
             // The border starts half a caption height down so the top edge runs through the middle
             // of the caption text.
             borderRect.Y = (borderRect.Y + (tSize.Height / 2));
             borderRect.Height = (borderRect.Height - (tSize.Height / 2));
             ControlPaint.DrawBorder(e.Graphics, borderRect, _borderColor, ButtonBorderStyle.Solid);
-            Rectangle textRect = e.ClipRectangle;
+            Rectangle textRect = this.ClientRectangle;
             textRect.X = (textRect.X + 6);
             textRect.Width = tSize.Width;
             textRect.Height = tSize.Height;

@@ -189,6 +189,11 @@ namespace DaldaLin.Tests
             Assert.Equal("Prj[イメージコレクション[]]", Outline(Tree.Nodes));
             Assert.Single(Cb.projects);
             Assert.Contains("__Temporary__", Tables(Cb.sel_prj.db).Keys);
+
+            // No table is selected yet: a click on a list header leaves the list empty.
+            var lv = ModalDriver.Field<DaldaLin.GuiControls.GmDbLv>(form, "gmLv1");
+            Invoke("OnColHedClicked", "name");
+            Assert.Empty(lv.Rows);
         }
 
         [Fact]

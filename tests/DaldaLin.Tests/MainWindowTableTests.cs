@@ -92,7 +92,7 @@ namespace DaldaLin.Tests
             return typeof(FormMain).GetMethod(name, Any).Invoke(form, args);
         }
 
-        static void Invoke(object o, string name, params object[] args)
+        internal static void Invoke(object o, string name, params object[] args)
         {
             o.GetType().GetMethod(name, Any).Invoke(o, args);
         }
@@ -249,9 +249,12 @@ namespace DaldaLin.Tests
             Invoke(labels[0], "OnClick", EventArgs.Empty);
             Assert.Equal("pics11", Names()[0]);
 
-            // The wheel and the scroll bar page through the list.
+            // The wheel and the scroll bar page through the list; the rows of the page left are
+            // disposed.
+            var page = lv.Rows.ToList();
             Call("GmLv1_MouseWheel", lv, new MouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
             Assert.True(lv.Rows[0].Index > 0);
+            Assert.All(page, r => Assert.True(r.IsDisposed));
             var bar = ModalDriver.Field<GmScrollBar>(lv, "scrollBarV");
             Invoke(bar, "buttonFFW_Click", bar, EventArgs.Empty);
             Assert.Equal(11, lv.Rows.Last().Index);
@@ -259,19 +262,27 @@ namespace DaldaLin.Tests
             Invoke(bar, "buttonBBW_Click", bar, EventArgs.Empty);
             Assert.Equal(0, lv.Rows[0].Index);
 
-            // A selected row is shown in the preview; Down at the page's last row stays on the page.
+            // A selected row is shown in the preview; Down selects and highlights the next row, and
+            // at the page's last row stays on the page.
             var preview = ModalDriver.Field<UcOneImagePanel>(form, "ucOneImagePanelPreview");
+            ClickRow(lv.Rows[0]);
+            Invoke(lv, "GmLv_KeyDown", lv.Rows[0], new KeyEventArgs(Keys.Down));
+            Assert.Same(lv.Rows[1], lv.SelectedRow);
+            Assert.Equal(Color.FromArgb(128, 128, 128), lv.Rows[1].Controls[0].BackColor);
+            Assert.Equal(Color.FromArgb(48, 48, 48), lv.Rows[0].Controls[0].BackColor);
+            Assert.Equal(new Size(40 + 11 - 1, 30 + 11 - 1), preview.GetImage().Size);
             var last = lv.Rows.Last();
             ClickRow(last);
             Invoke(lv, "GmLv_KeyDown", last, new KeyEventArgs(Keys.Down));
             Assert.Same(last, lv.SelectedRow);
             Assert.Equal(new Size(40 + 11 - last.Index, 30 + 11 - last.Index), preview.GetImage().Size);
 
-            // The row's context menu opens on a right-click (Mono passes it up to the list).
+            // The row's context menu opens on a right-click (Mono passes it up from the cell), for the row.
             var menu = ModalDriver.Field<ContextMenuStrip>(form, "contextMenuStrip_ListView");
             var cell = lv.Rows[1].Controls[0];
             Invoke(cell, "WndProc", Message.Create(cell.Handle, 0x7B, cell.Handle, (IntPtr)((300 << 16) | 300)));
             Assert.True(menu.Visible);
+            Assert.Same(lv.Rows[1], menu.SourceControl);
             menu.Close();
 
             // Rename, after a Pass in the preview rebuilt the rows: the row shows what the list
@@ -352,6 +363,62 @@ namespace DaldaLin.Tests
                 Call("登録EメールアドレスToolStripMenuItem_Click", null, EventArgs.Empty);
             }
             Assert.Equal(new[] { "Ver. " + typeof(FormMain).Assembly.GetName().Version, "someone@example.com" }, texts);
+        }
+    }
+
+    /// <summary>
+    /// The plain list, the scroll bar and the group box on their own, as DevListViewForm and the
+    /// dialogs use them.
+    /// </summary>
+    public class ListControlTests
+    {
+        [Fact]
+        public void PlainList_DownReachesTheLastRow_ScrollBarFromMinimumToMaximum()
+        {
+            // A header, three rows in view and the horizontal bar; five rows.
+            var lv = new GmLv { Size = new Size(300, 80) };
+            lv.Columns.Add(new GmColHederItem("name", 100, "name", null));
+            for (int i = 0; i < 5; i++)
+            {
+                var row = new GmLvRow();
+                row.Items.Add(new GmLvi("r" + i, 100));
+                lv.AddRow(row);
+            }
+            lv.UpdateControls();
+            lv.RowSelected(0);
+            for (int i = 0; i < 5; i++)
+                MainWindowTableTests.Invoke(lv, "GmLv_KeyDown", lv.SelectedRow, new KeyEventArgs(Keys.Down));
+            Assert.Equal(4, lv.SelectedRow.Index);
+
+            // A range of 100..200: the slider sits by the value, and a drag reaches both ends.
+            var bar = new GmScrollBar(true) { Width = 400, Minimum = 100, Maximum = 200 };
+            var slider = ModalDriver.Field<PictureBox>(bar, "buttonSlider");
+            int travel = ModalDriver.Field<Panel>(bar, "panelScrollArea").Width - slider.Width;
+            bar.Value = 150;
+            Assert.Equal(travel / 2, slider.Left);
+            MainWindowTableTests.Invoke(bar, "buttonSlider_MouseDown", slider, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            MainWindowTableTests.Invoke(bar, "buttonSlider_MouseMove", slider, new MouseEventArgs(MouseButtons.Left, 0, travel, 0, 0));
+            Assert.Equal(200, bar.Value);
+            Assert.Equal(travel, slider.Left);
+            MainWindowTableTests.Invoke(bar, "buttonSlider_MouseMove", slider, new MouseEventArgs(MouseButtons.Left, 0, -2 * travel, 0, 0));
+            Assert.Equal(100, bar.Value);
+            Assert.Equal(0, slider.Left);
+        }
+
+        [Fact]
+        public void GroupBox_PartialRepaint_DrawsTheBorderAtTheBoxEdges()
+        {
+            using (var box = new GmDarkGroupBox { Text = "Box", Size = new Size(200, 100) })
+            using (var bmp = new Bitmap(200, 100))
+            using (var g = Graphics.FromImage(bmp))
+            {
+                // Another window uncovers the middle of the box.
+                MainWindowTableTests.Invoke(box, "OnPaint", new PaintEventArgs(g, new Rectangle(50, 40, 100, 30)));
+                int border = Color.FromArgb(224, 224, 224).ToArgb();
+                Assert.Equal(border, bmp.GetPixel(0, 60).ToArgb());
+                Assert.Equal(border, bmp.GetPixel(199, 60).ToArgb());
+                Assert.Equal(border, bmp.GetPixel(100, 99).ToArgb());
+            }
         }
     }
 }

@@ -25,8 +25,8 @@ namespace DaldaLin.GuiControls
 		/// </summary>
 		private GmLvDataAdaptor? data_src = null;
 		/// <summary>
-		/// Setting a source returns to the first record and drops the current rows; it does not
-		/// redraw, so callers must call UpdateControls afterwards.
+		/// Setting a source returns to the first record and drops the current rows and the
+		/// selection; it does not redraw, so callers must call UpdateControls afterwards.
 		/// </summary>
 		public GmLvDataAdaptor? DataSource {
 			set {
@@ -81,7 +81,8 @@ namespace DaldaLin.GuiControls
 
         /// <summary>
         /// Rows are removed both from the tracked list and by a type scan of Controls, so GmLvRow
-        /// children added outside the list are also dropped. The rows are removed, not disposed.
+        /// children added outside the list, such as a row FormMain took out of Rows, are also
+        /// dropped. The rows are disposed, and the selection goes with them.
         /// </summary>
         public void ClearRows()
         {
@@ -90,13 +91,19 @@ namespace DaldaLin.GuiControls
 				foreach (var it in rows)
 				{
 					this.Controls.Remove(it);
+					it.Dispose();
 				}
 			}
-			foreach (Control c in Controls)
+			SelectedRow = null;
+			// A copy is walked, as each removal shifts Controls.
+			Control[] cs = new Control[Controls.Count];
+			Controls.CopyTo(cs, 0);
+			foreach (Control c in cs)
 			{
 				if (c.GetType() == typeof(GmLvRow))
 				{
 					Controls.Remove(c);
+					c.Dispose();
 				}
 			}
 			rows.Clear();
@@ -126,6 +133,7 @@ namespace DaldaLin.GuiControls
 			// Layout stays suspended while the old rows are removed and the new ones added, so a
 			// page is laid out once; every early return must resume it.
 			SuspendLayout();
+			string? sel_md5 = (string?)SelectedRow?.Tag;
 			ClearRows();
 
             scrollBarV.Location = (new System.Drawing.Point(this.Width - scrollBarV.BandWidth, 0));
@@ -214,7 +222,7 @@ namespace DaldaLin.GuiControls
 
 				AddRowItems(row, rec);
 
-				row.ContextMenuStrip = ContextMenuStrip;
+				row.ContextMenuStrip = base.ContextMenuStrip;
 
 
 
@@ -224,7 +232,7 @@ namespace DaldaLin.GuiControls
             }
 			// The selection follows its record onto the new rows, so the list menu acts on a row
 			// that is shown.
-			SelectedRow = rows.Find(r => (string)r.Tag == (string)SelectedRow?.Tag);
+			SelectedRow = rows.Find(r => (string)r.Tag == sel_md5);
 			SelectedRow?.UpdateSelectedColor(true);
 
             ResumeLayout();
@@ -271,9 +279,9 @@ namespace DaldaLin.GuiControls
         }
 
         /// <summary>
-        /// Finds the row whose absolute Index matches and clears the highlight on all other rows.
-        /// The clicked row has already set its own highlight. SelectedRow stays null when the index
-        /// is not on the current page.
+        /// Finds the row whose absolute Index matches, highlights and focuses it, and clears the
+        /// highlight on all other rows. SelectedRow stays null when the index is not on the current
+        /// page.
         /// </summary>
         public void RowSelected(int value)
 		{
@@ -283,6 +291,8 @@ namespace DaldaLin.GuiControls
 				if (row.Index == value)
 				{
 					SelectedRow = row;
+					row.UpdateSelectedColor(true);
+					row.Focus();
 				}	
 			}
 
@@ -291,7 +301,6 @@ namespace DaldaLin.GuiControls
 				if (rows[i].Index != value)
 				{
                     rows[i].UpdateSelectedColor(false);
-                    rows[i].Focus();
 
                 }
 			}

@@ -127,8 +127,10 @@ namespace DaldaLin.GuiControls
                 foreach (GmLvRow item in rows)
                 {
                     this.Controls.Remove(item);
+                    item.Dispose();
                 }
             }
+            SelectedRow = null;
 
             // 何故か、リストから外しただけでは Controls から消えない。
             foreach (Control item in this.Controls)
@@ -243,7 +245,7 @@ namespace DaldaLin.GuiControls
                 // KeyDown handlers.
                 item.KeyDown -= GmLv_KeyDown;
                 item.KeyDown += GmLv_KeyDown;
-                item.ContextMenuStrip = this.ContextMenuStrip;
+                item.ContextMenuStrip = base.ContextMenuStrip;
                 item.UpdateControls();
                 
                 item.Invalidate();
@@ -258,8 +260,8 @@ namespace DaldaLin.GuiControls
         }
 
         /// <summary>
-        /// Finds the row with the given index and clears the selection colour on all other rows.
-        /// The selection event is raised even when no row matches.
+        /// Finds the row with the given index, highlights and focuses it, and clears the selection
+        /// colour on all other rows. The selection event is raised even when no row matches.
         /// </summary>
         public void RowSelected(int value)
         {
@@ -270,6 +272,8 @@ namespace DaldaLin.GuiControls
                 if (item.Index == value)
                 {
                     SelectedRow = item;
+                    item.UpdateSelectedColor(true);
+                    item.Focus();
                 }
             }
 
@@ -278,7 +282,6 @@ namespace DaldaLin.GuiControls
                 if (rows[i].Index != value)
                 {
                     rows[i].UpdateSelectedColor(false);
-                    rows[i].Focus();
                 }
             }
 
@@ -329,8 +332,8 @@ namespace DaldaLin.GuiControls
                 return;
             }
 
-            // The index is compared against the number of visible rows, not the total row count.
-            if (this.SelectedRow.Index >= this.max_view_rows)
+            // The last row has no next row.
+            if (this.SelectedRow.Index >= this.rows.Count - 1)
             {
                 return;
             }

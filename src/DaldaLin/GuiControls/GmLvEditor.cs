@@ -71,6 +71,10 @@ namespace DaldaLin.GuiControls
         //----------------------------------------------------------------
         public void UpdateControls() 
         {
+            foreach (Control c in cols)
+            {
+                c.Dispose();
+            }
             this.Controls.Clear();
             cols.Clear();
 

@@ -192,8 +192,7 @@ namespace DaldaLin.GuiControls
         }
 
         /// <summary>
-        /// Maps Value onto the track as Value / (Maximum - Minimum) * (track - slider). Minimum is
-        /// not subtracted from Value, so the position is only proportional when Minimum is 0.
+        /// Maps Value onto the track as (Value - Minimum) / (Maximum - Minimum) * (track - slider).
         /// Example: Value 50 of 0..100 on a 768-pixel track with a 32-pixel slider gives x = 368.
         /// If Maximum equals Minimum the division by zero yields NaN or infinity before the cast.
         /// </summary>
@@ -204,7 +203,7 @@ namespace DaldaLin.GuiControls
                 int min_left = 0;
                 int max_left = panelScrollArea.Width - buttonSlider.Width;
 
-                int new_x = (int)((double)Value / (double)(Maximum - Minimum) * (panelScrollArea.Width - buttonSlider.Width)) + min_left;
+                int new_x = (int)((double)(Value - Minimum) / (double)(Maximum - Minimum) * (panelScrollArea.Width - buttonSlider.Width)) + min_left;
                 if (new_x < min_left)
                 {
                     new_x = min_left;
@@ -220,7 +219,7 @@ namespace DaldaLin.GuiControls
                 int min_top = 0;
                 int max_top = panelScrollArea.Height - buttonSlider.Height;
 
-                int new_y = (int)((double)Value / (double)(Maximum - Minimum) * (panelScrollArea.Height - buttonSlider.Height)) + min_top;
+                int new_y = (int)((double)(Value - Minimum) / (double)(Maximum - Minimum) * (panelScrollArea.Height - buttonSlider.Height)) + min_top;
                 if (new_y < min_top)
                 {
                     new_y = min_top;
@@ -263,9 +262,8 @@ namespace DaldaLin.GuiControls
                     }
                     p = (double)adjusted_x / (panelScrollArea.Width - buttonSlider.Width);
 
-                    // Gives a value relative to 0 and ignores Minimum, matching the mapping in
-                    // Move.
-                    Value = (int)((Maximum - Minimum) * p);
+                    // Gives a value from Minimum, matching the mapping in Move.
+                    Value = Minimum + (int)((Maximum - Minimum) * p);
                 }
                 else
                 {
@@ -288,7 +286,7 @@ namespace DaldaLin.GuiControls
                     }
                     p = (double)adjusted_y / (panelScrollArea.Height - buttonSlider.Height);
 
-                    Value = (int)((Maximum - Minimum) * p);
+                    Value = Minimum + (int)((Maximum - Minimum) * p);
                 }
 
             }
@@ -321,11 +319,11 @@ namespace DaldaLin.GuiControls
         {
             if (holizontal)
             {
-                Value = (int)((Maximum - Minimum) * e.Location.X / (panelScrollArea.Width - buttonSlider.Width));
+                Value = Minimum + (int)((Maximum - Minimum) * e.Location.X / (panelScrollArea.Width - buttonSlider.Width));
             }
             else
             {
-                Value = (int)((Maximum - Minimum) * e.Location.Y / (panelScrollArea.Height - buttonSlider.Height));
+                Value = Minimum + (int)((Maximum - Minimum) * e.Location.Y / (panelScrollArea.Height - buttonSlider.Height));
             }
         }
 
