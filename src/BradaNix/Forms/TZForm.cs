@@ -504,7 +504,7 @@ namespace BradaNix.Forms
             {
                 // A control whose display rectangle comes within 8 pixels of any client edge gets
                 // a TZMouseFilter. Controls inside it are visited recursively.
-                Rectangle r = RectangleToClient(RectangleToScreen(c.DisplayRectangle));
+                Rectangle r = RectangleToClient(c.RectangleToScreen(c.DisplayRectangle));
                 if (r.Left <= 8 || r.Right > ClientSize.Width - 8 ||
                     r.Top <= 8 || r.Bottom > ClientSize.Height - 8)
                 {
@@ -577,7 +577,7 @@ namespace BradaNix.Forms
             int w = titleBar.Width;
             foreach (ToolStripItem item in titleBar.Items)
             {
-                if (item.IsOnOverflow == false)
+                if (item.IsOnOverflow == false && item.Available)
                 {
                     if (item is TZTitleBarText ttb)
                     {

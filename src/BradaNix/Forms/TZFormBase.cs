@@ -43,7 +43,7 @@ namespace BradaNix.Forms
         {
             // The older dark-mode attribute is tried first. The newer attribute and the app mode
             // are set only when that call returns nonzero.
-            if (DwmSetWindowAttribute(Handle, DwmWindowAttribute.UseImmersiveDarkModeBefore20h1, new[] { 1 }, 4) != 0)
+            if (DwmSetWindowAttribute(Handle, DwmWindowAttribute.UseImmersiveDarkModeBefore20h1, new[] { isDrakMode ? 1 : 0 }, 4) != 0)
             {
                 if (isDrakMode)
                 {

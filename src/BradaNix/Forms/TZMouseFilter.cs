@@ -24,7 +24,7 @@ namespace BradaNix.Forms
             if (m.Msg == 0x84) //WM_NCHITTEST
             {
                 // LParam packs screen coordinates as low and high 16-bit words.
-                Point mosPos = new Point(m.LParam.ToInt32());
+                Point mosPos = new Point((int)m.LParam.ToInt64());
                 if ((mosPos.X < parentForm.Left + 8)
                     || (mosPos.Y < parentForm.Top + 8)
                     || (parentForm.Right - 8 <= mosPos.X)

@@ -36,6 +36,7 @@ namespace BradaNix.TextBoxes
             {
                 theme = value;
                 NativeMethods.SetWindowTheme(Handle, Themes.ThemeUtils.IsDarkTheme(theme) ? "darkmode_explorer" : "explorer", null);
+                Invalidate();
                 // UpdateWindow repaints at once, and only if part of the window is already
                 // invalid. It does not invalidate anything itself.
                 _ = NativeMethods.UpdateWindow(Handle);

@@ -192,8 +192,8 @@ namespace BradaNix.Themes.Renderers
 		protected override void OnRenderItemText(ToolStripItemTextRenderEventArgs e)
 		{
             // Every item's text uses the renderer's colour, which overrides any per-item
-            // ForeColor.
-            e.TextColor = ForeColor;
+            // ForeColor; a hovered close button takes the hover colour on its red fill.
+            e.TextColor = e.Item is TZTitleBarCloseButton && e.Item.Selected ? CloseButtonHoverColor : ForeColor;
 
             if (e.Item is TZTitleBarText)
             {
