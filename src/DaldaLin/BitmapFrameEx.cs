@@ -22,7 +22,7 @@ namespace DaldaLin
 
         private static BitmapSource Create(string path, BitmapCreateOptions createOptions, CancellationToken cancellationToken)
         {
-            using (var stream = File.Open(path, FileMode.Open))
+            using (var stream = File.Open(path, FileMode.Open, System.IO.FileAccess.Read, FileShare.Read))
             {
                 // Cancelling closes the stream, so a decode in progress fails, is logged and
                 // yields null.
@@ -59,7 +59,7 @@ namespace DaldaLin
 
         private static BitmapSource Create(string path, int maxPixel, BitmapCreateOptions createOptions, CancellationToken cancellationToken)
         {
-            using (var stream = File.Open(path, FileMode.Open))
+            using (var stream = File.Open(path, FileMode.Open, System.IO.FileAccess.Read, FileShare.Read))
             {
                 cancellationToken.Register(() => stream.Dispose());
                 try

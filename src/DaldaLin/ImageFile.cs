@@ -85,8 +85,8 @@ namespace DaldaLin
 		{
 			if (!File.Exists(this.fpath))
 				return true;
-			// A name that already equals the hash needs no rename; a null hash never matches a
-			// real name.
+			ComputeMD5();
+			// A name that already equals the hash needs no rename.
 			if(this.md5 != Path.GetFileNameWithoutExtension(this.fpath))
 			{
 				string new_path = Path.GetDirectoryName(this.fpath)

@@ -222,5 +222,50 @@ namespace DaldaLin.Tests
             cmd.CommandText = "select count(*) from sqlite_master where name like '" + table + "%'";
             Assert.Equal(0L, (long)cmd.ExecuteScalar());
         }
+
+        [Fact]
+        public void AnchorRadius_UnderACommaCulture_AndDropTable_AfterTheAppVersionWasRead()
+        {
+            var set = NewTable("anchors");
+            Assert.True(set.tba_image.ImportImageFiles(ImageFilesManager.GetImageFiles(MakeImageFolder("in", 1), null)));
+            var img = List(set, null).Single().img_rec;
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                // A radius is written as SQL text: 1.5 must not become "1,5" (two values).
+                Assert.True(set.tba_Anchor.Insert(new TbAnchorRecord { target_guid = img.guid, radius = 1.5, point_count = 3 }));
+                Assert.True(set.tba_Anchor.Select(img.guid, out var anchors));
+                Assert.Equal(1.5, Assert.Single(anchors).radius);
+
+                // What OpenDB records, read back.
+                var appver = new Tba_TbAppVer(db.GetConn());
+                Assert.True(appver.CreateTable());
+                Assert.True(appver.Upsert(new AppVerRecord { app_ver = "1.2.3.4" }));
+                Assert.True(appver.SelectLast(out var last));
+                Assert.Equal("1.2.3.4", last);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            // No reader is left open on the connection, so the table can be dropped.
+            Assert.True(set.tba_image.DropAndUnRegistImageTable());
+        }
+
+        [Fact]
+        public void RenameToMD5_OfAFileWhoseHashWasNotComputed_NamesItByItsHash()
+        {
+            string folder = MakeImageFolder("track", 2);
+            string img0 = Path.Combine(folder, "img0.png");
+            string md5 = ImageFile.MakeMD5Str(img0);
+
+            var file = new ImageFile(img0, false);
+            Assert.True(file.RenameToMD5());
+            Assert.True(File.Exists(file.GetFPath()));
+            Assert.Equal(new[] { md5 + ".png", "img1.png" },
+                Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
+        }
     }
 }

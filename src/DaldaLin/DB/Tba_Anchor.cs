@@ -115,8 +115,8 @@ namespace DaldaLin.DB
                 sql.AppendLine( "    " + NullToZeroStr( rec.anchor_type ) + "," );
                 sql.AppendLine( "    $target_guid," );
                 sql.AppendLine( "    " + NullToZeroStr( rec.target_type ) + "," );
-                // radius is a real column; its text form here is whatever NullToZeroStr produces,
-                // which matters if the current culture uses a comma as decimal separator.
+                // radius is a real column; NullToZeroStr writes it with a point as the decimal
+                // separator in every culture.
                 sql.AppendLine( "    " + NullToZeroStr( rec.radius ) + "," );
                 sql.AppendLine( "    " + NullToZeroStr( rec.point_count ) + "," );
                 sql.AppendLine( "    " + NullToZeroStr( rec.point_0_x ) + "," );
@@ -270,13 +270,13 @@ namespace DaldaLin.DB
                 }
                 Console.WriteLine( sql.ToString() );
 
-                var cmd = conn.CreateCommand();
+                using var cmd = conn.CreateCommand();
                 cmd.CommandText = sql.ToString();
                 if (target_guid != null)
                 {
                     cmd.Parameters.AddWithValue( "$target_guid", target_guid );
                 }
-                var reader = cmd.ExecuteReader();
+                using var reader = cmd.ExecuteReader();
                 while (reader.Read())
                 {
                     var rec = new TbAnchorRecord();

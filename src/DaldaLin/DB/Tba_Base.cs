@@ -28,9 +28,8 @@ namespace DaldaLin.DB
             }
             else
             {
-                // ToString uses the current culture, so in some locales the decimal separator is a
-                // comma.
-                return val.ToString();
+                // SQL text needs a point as the decimal separator, whatever the current culture.
+                return val.Value.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
     }

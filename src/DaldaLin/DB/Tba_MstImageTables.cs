@@ -188,7 +188,7 @@ namespace DaldaLin.DB
                 var cmd = conn.CreateCommand();
                 cmd.CommandText = sql;
                 cmd.Parameters.AddWithValue( "$user_defined_table_name", user_defined_table_name ?? "" );
-                var reader = cmd.ExecuteReader();
+                using var reader = cmd.ExecuteReader();
                 // When there is no match the method returns false with table_name null, so false
                 // means either no match or an error.
                 if (reader.Read())

@@ -224,7 +224,7 @@ namespace DaldaLin.DB
                 var cmd = conn.CreateCommand();
                 cmd.CommandText = sql.ToString();
                 cmd.Parameters.AddWithValue( "$guid", guid ?? "" );
-                var reader = cmd.ExecuteReader();
+                using var reader = cmd.ExecuteReader();
                 if (reader.Read())
                 {
                     rec.guid = (string)reader["guid"];
@@ -278,7 +278,7 @@ namespace DaldaLin.DB
 
                 var cmd = conn.CreateCommand();
                 cmd.CommandText = sql.ToString();
-                var reader = cmd.ExecuteReader();
+                using var reader = cmd.ExecuteReader();
                 // One NULL or unparsable row aborts the whole read and returns false; rows added
                 // before it stay in recs.
                 while (reader.Read())

@@ -189,10 +189,10 @@ namespace DaldaLin.DB
                 sb.AppendLine("where target_guid=$target_guid");
                 Console.WriteLine(sb.ToString());
 
-                SqliteCommand c = conn.CreateCommand();
+                using SqliteCommand c = conn.CreateCommand();
                 c.CommandText = sb.ToString();
                 c.Parameters.AddWithValue("$target_guid", target_guid ?? "");
-                SqliteDataReader reader = c.ExecuteReader();
+                using SqliteDataReader reader = c.ExecuteReader();
                 while (reader.Read())
                 {
                     var rec = new TbTagRecord();

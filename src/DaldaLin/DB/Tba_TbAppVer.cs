@@ -113,7 +113,7 @@ namespace DaldaLin.DB
 
                 SqliteCommand c = conn.CreateCommand();
                 c.CommandText = sb.ToString();
-                SqliteDataReader reader = c.ExecuteReader();
+                using SqliteDataReader reader = c.ExecuteReader();
                 if(reader.Read())
                 {
                     // On an empty table max returns NULL. The cast from DBNull then throws, so the

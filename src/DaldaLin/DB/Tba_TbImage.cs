@@ -468,6 +468,8 @@ namespace DaldaLin.DB
                 // Save without a format chooses the encoder itself, so the output may not match
                 // the file_ext in the name.
                 bmp.Save(Path.Combine(dir_path, file_path));
+                bmp.Dispose();
+                img.Dispose();
             }
 
             return true;
@@ -742,7 +744,7 @@ namespace DaldaLin.DB
                 var command = conn.CreateCommand();
                 command.CommandText = sql;
                 command.Parameters.AddWithValue("@md5", md5 ?? "");
-                var reader = command.ExecuteReader();
+                using var reader = command.ExecuteReader();
                 // A miss returns true with img null, so callers must check img as well as the
                 // return value.
                 if (reader.Read())
@@ -754,7 +756,7 @@ namespace DaldaLin.DB
 
                     // HEIC is decoded through Magick.NET; other types go to System.Drawing. The
                     // HEIC branch copies to a Bitmap, so its stream is no longer needed.
-                    if (file_ext == ".heic")
+                    if (file_ext.ToLowerInvariant() == ".heic")
                     {
                         using (var image = new ImageMagick.MagickImage(ms))
                         {

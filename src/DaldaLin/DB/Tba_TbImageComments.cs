@@ -149,7 +149,7 @@ namespace DaldaLin.DB
                 SqliteCommand c = conn.CreateCommand();
                 c.CommandText = get_sql;
                 c.Parameters.AddWithValue("$md5", md5 ?? "");
-                SqliteDataReader reader = c.ExecuteReader();
+                using SqliteDataReader reader = c.ExecuteReader();
                 while (reader.Read())
                 {
                     var rec = new CommentsRecord();
