@@ -6,7 +6,7 @@ namespace DaldaLin
     {
         /// <summary>
         /// Steps by dir from idxBody_Start to the first body whose MD5 differs from the face's. The
-        /// result is true whenever iiFace is non-null.
+        /// result is false when iiFace is null or no such body is reached.
         /// </summary>
         public static bool SearchSimularBody(int dir, List<ImageProcInfo> listBody, int idxBody_Start, ImageProcInfo iiFace, out ImageProcInfo iiBody, out int idxBody_Matched)
         {
@@ -20,8 +20,15 @@ namespace DaldaLin
                 iiFace.faceTrack.Calc();
 
                 int idxBody = idxBody_Start;
+                int cnt = 0;
                 do
                 {
+                    // 一覧の数だけ進めても顔と違う画像がなければ、見つからない
+                    if (cnt++ == listBody.Count)
+                    {
+                        iiBody = null;
+                        return false;
+                    }
                     // 次の身体画像を検索する
                     idxBody += dir;
                     // Forward steps stop at the last entry and backward steps wrap to it. Example:
@@ -37,7 +44,6 @@ namespace DaldaLin
                     {
                         if (idxBody < 0)
                         {
-                            // With an empty list this gives -1, which List indexing rejects.
                             idxBody = listBody.Count - 1;
                         }
                     }
@@ -77,8 +83,14 @@ namespace DaldaLin
                 iiBody.faceTrack.Calc();
 
                 int idxFace = idxFace_Start;
+                int cnt = 0;
                 do
                 {
+                    if (cnt++ == listFace.Count)
+                    {
+                        iiFace = null;
+                        return false;
+                    }
                     // 次の顔画像を検索する
                     idxFace += dir;
                     // Forward steps stop at the last entry and backward steps wrap to it, as in

@@ -36,7 +36,7 @@ namespace DaldaLin
         }
         public void Resize(double sizeRate)
         {
-            this.size = new Size(this.Size.Value.Width / 2, this.Size.Value.Height / 2);
+            this.size = new Size((int)(this.Size.Value.Width * sizeRate), (int)(this.Size.Value.Height * sizeRate));
             this.EyeL = new Point((int)(this.EyeL.Value.X * sizeRate), (int)(this.EyeL.Value.Y * sizeRate));
             this.EyeR = new Point((int)(this.EyeR.Value.X * sizeRate), (int)(this.EyeR.Value.Y * sizeRate));
             this.Nose = new Point((int)(this.Nose.Value.X * sizeRate), (int)(this.Nose.Value.Y * sizeRate));
@@ -114,7 +114,7 @@ namespace DaldaLin
             {
                 return new Point
                 {
-                    X = this.EyeL.Value.X + ((this.EyeL.Value.X - this.Nose.Value.X) / 5),
+                    X = this.EyeL.Value.X - ((this.EyeL.Value.X - this.Nose.Value.X) / 5),
                     Y = this.EyeL.Value.Y - ((this.EyeL.Value.Y - this.Nose.Value.Y) / 5)
                 };
             }

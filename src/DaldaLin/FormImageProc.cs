@@ -260,8 +260,10 @@ namespace DaldaLin
             m_md5L = dispImages.GetImageMd5();
             m_guidL = dispImages.GetImageGuid();
 
-            // The right pane always shows the image that follows the left one in the collection.
+            // The right pane always shows the image that follows the left one in the collection,
+            // so it reads from the source manager again after a similarity search.
             m_md5R = dispImages.GetNextImageMd5();
+            imRefR = imSrc;
             m_guidR = dispImages.GetNextImageGuid();
         }
 
@@ -586,8 +588,9 @@ namespace DaldaLin
                     }
                     var pb = new PictureBox();
                     // The thumbnail gets a clone, so disposing it when the strip is cleared leaves
-                    // the image returned by imSrc untouched.
-                    pb.Image = (Image)img.Clone();
+                    // the image returned by imSrc untouched. An image that cannot be loaded leaves
+                    // its thumbnail empty.
+                    pb.Image = img == null ? null : (Image)img.Clone();
 
                     pb.SizeMode = PictureBoxSizeMode.Zoom;
                     pb.Size = new Size(w, h);
@@ -638,18 +641,19 @@ namespace DaldaLin
             int dir = dispImages.Direction;
             if ((idxPrev != cIdx) || (dirPrev != dir))
             {
-                // Old thumbnails are disposed before the panel is cleared. Clear alone would
-                // detach the controls without releasing their images.
-                foreach (System.Windows.Forms.Control ctr in panel3.Controls)
+                // Old thumbnails and the scroll bar are disposed before the panel is cleared. Clear
+                // alone would detach the controls without releasing them or their images. Dispose
+                // takes a control out of the panel, so a copy of the list is walked.
+                foreach (System.Windows.Forms.Control ctr in new System.Collections.ArrayList(panel3.Controls))
                 {
                     if (ctr.GetType() == typeof(System.Windows.Forms.PictureBox))
                     {
                         if (((PictureBox)ctr).Image != null)
                         {
                             ((PictureBox)ctr).Image.Dispose();
-                            ((PictureBox)ctr).Dispose();
                         }
                     }
+                    ctr.Dispose();
                 }
                 this.panel3.Controls.Clear();
 
@@ -823,8 +827,8 @@ namespace DaldaLin
                 rec.target_type = 100;
                 rec.point_count = 3;
 
-                // Reading .Value requires EyeL, EyeR and Nose all to be set. A partly edited track
-                // throws InvalidOperationException here.
+                // Reading .Value requires EyeL, EyeR and Nose all to be set. SaveAnchor passes only
+                // a track whose nose, the last point placed, is set.
                 rec.point_0_x = (int)ipi.faceTrack.EyeL.Value.X;
                 rec.point_0_y = (int)ipi.faceTrack.EyeL.Value.Y;
 
@@ -859,7 +863,8 @@ namespace DaldaLin
 
         private void SaveAnchor(ImageProcInfo ipi)
         {
-            if (ipi != null)
+            // A track still being placed (no nose yet) is not saved.
+            if (ipi != null && ipi.faceTrack.Nose != null)
             {
                 if (faceViewMode == true)
                 {
@@ -870,9 +875,7 @@ namespace DaldaLin
                 }
                 else
                 {
-                    // In the other view mode, the left image info is saved whatever argument was
-                    // passed.
-                    SaveFaceTrack(prj.sel_tbaset_dest, m_LPicImageInfo);
+                    SaveFaceTrack(prj.sel_tbaset_dest, ipi);
                     LoadAnchor(prj.sel_tbaset_dest, prj.filters[prj.sel_tbaset_dest.tba_image.TableName], out m_imageInfoDestList);
                 }
                 Disp();
@@ -1112,7 +1115,8 @@ namespace DaldaLin
 
         private void SaveMontageImage(ImageProcInfo iiFace, ImageProcInfo iiBody, string dirPath)
         {
-            if (pictureBoxR.Image == null)
+            // The name needs both images' info; without it no montage was made.
+            if (pictureBoxR.Image == null || iiFace == null || iiBody == null)
             {
                 return;
             }
@@ -1158,9 +1162,9 @@ namespace DaldaLin
             imageProc.AddPosY(-4);
             if (faceViewMode == true)
             {
-                // The nudge and zoom buttons re-run the montage for the last search position. The
-                // list must be non-empty, or indexing throws.
-                UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
+                // The nudge and zoom buttons re-run the montage for the last search position, when
+                // the destination list has any.
+                if (m_imageInfoDestList.Count > 0) UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
             }
             else
             {
@@ -1173,7 +1177,7 @@ namespace DaldaLin
             imageProc.AddPosY(4);
             if (faceViewMode == true)
             {
-                UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
+                if (m_imageInfoDestList.Count > 0) UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
             }
             else
             {
@@ -1186,7 +1190,7 @@ namespace DaldaLin
             imageProc.AddPosX(-4);
             if (faceViewMode == true)
             {
-                UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
+                if (m_imageInfoDestList.Count > 0) UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
             }
             else
             {
@@ -1199,7 +1203,7 @@ namespace DaldaLin
             imageProc.AddPosX(4);
             if (faceViewMode == true)
             {
-                UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
+                if (m_imageInfoDestList.Count > 0) UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
             }
             else
             {
@@ -1212,7 +1216,7 @@ namespace DaldaLin
             imageProc.Zoom(1.05);
             if (faceViewMode == true)
             {
-                UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
+                if (m_imageInfoDestList.Count > 0) UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
             }
             else
             {
@@ -1225,7 +1229,7 @@ namespace DaldaLin
             imageProc.Zoom(0.95);
             if (faceViewMode == true)
             {
-                UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
+                if (m_imageInfoDestList.Count > 0) UpdateR(m_imageInfoDestList[idxSimBody], m_LPicImageInfo);
             }
             else
             {
@@ -1338,8 +1342,10 @@ namespace DaldaLin
             else
             {
                 string d = m_LPicImageInfo.imageFile.GetMD5Str();
+                // The temp folder in the working folder, where DeleteTempFiles looks too.
+                Directory.CreateDirectory("temp");
                 FormImageViewer imageViewerDlg = new FormImageViewer
-                    (new ImageFilesManager("D:\\Projects\\DaldaLin\\DaldaLin\\bin\\Debug\\temp", d, false, true), d);
+                    (new ImageFilesManager(Environment.CurrentDirectory + "\\temp", d, false, true), d);
 
                 imageViewerDlg.Md5KeySearch = d;
                 imageViewerDlg.Show();

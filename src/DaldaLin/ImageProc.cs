@@ -43,6 +43,7 @@ namespace DaldaLin
         /// </summary>
         public void Init()
         {
+            this.Dispose();
             this.bmpSrc = null;
             this.bmpSrc2 = null;
             this.bmpSrc2s = null;
@@ -285,11 +286,13 @@ namespace DaldaLin
         {
             try
             {
-                FileStream fs = new System.IO.FileStream(filename, FileMode.Open, System.IO.FileAccess.Read);
-                System.Drawing.Image image = System.Drawing.Image.FromStream(fs);
-                fs.Close();
-
-                return image;
+                // GDI+ reads the stream for the whole life of an image made from it, so a copy is
+                // returned and the stream is closed, also when the file is no image.
+                using (FileStream fs = new System.IO.FileStream(filename, FileMode.Open, System.IO.FileAccess.Read))
+                using (System.Drawing.Image image = System.Drawing.Image.FromStream(fs))
+                {
+                    return new Bitmap(image);
+                }
             }
             catch(FileNotFoundException ex)
             {
@@ -466,12 +469,13 @@ namespace DaldaLin
                 if (bLarge)
                 {
                     // 合成
+                    if (bmpSrc3s != null) bmpSrc3s.Dispose();
                     bmpSrc3s = new Bitmap(bmpSrc2s);
                     if (colorCorrection)
                     {
                         ImageProc.CorrectColor(ref bmpSrc2s, ref bmpSrc3s, cSrcFace, cDestFace);
                     }
-                    bmpSrc3s = ImageProc.OverlayMask(bmpSrc3s, bmpMaskS);
+                    using (Bitmap bmpCopy = bmpSrc3s) bmpSrc3s = ImageProc.OverlayMask(bmpCopy, bmpMaskS);
 
                     Graphics g2 = Graphics.FromImage(bmpDest);
                     g2.DrawImage(bmpSrc3s, copyBody, copyH, GraphicsUnit.Pixel);
@@ -480,12 +484,13 @@ namespace DaldaLin
                 else
                 {
                     // 合成
+                    if (bmpSrc3 != null) bmpSrc3.Dispose();
                     bmpSrc3 = new Bitmap(bmpSrc2);
                     if (colorCorrection)
                     {
                         ImageProc.CorrectColor(ref bmpSrc2, ref bmpSrc3, cSrcFace, cDestFace);
                     }
-                    bmpSrc3 = ImageProc.OverlayMask(bmpSrc3, bmpMask);
+                    using (Bitmap bmpCopy = bmpSrc3) bmpSrc3 = ImageProc.OverlayMask(bmpCopy, bmpMask);
 
                     Graphics g2 = Graphics.FromImage(bmpDest);
                     g2.DrawImage(bmpSrc3, copyBody, copy, GraphicsUnit.Pixel);
@@ -500,8 +505,9 @@ namespace DaldaLin
                     , zoom);
 
                 Graphics g3 = Graphics.FromImage(pbBody.Image);
-                // The user offset from AddPosX/AddPosY is added after centring.
-                g3.DrawImage(bmpRotate, pNew.X + this.pSimOffset.X, pNew.Y + this.pSimOffset.Y, bmpRotate.Width, bmpRotate.Height);
+                // The zoomed square is centred where the unzoomed one sits. The user offset from
+                // AddPosX/AddPosY is added after centring.
+                g3.DrawImage(bmpRotate, pNew.X + (copyBody.Size.Width - bmpRotate.Width) / 2 + this.pSimOffset.X, pNew.Y + (copyBody.Size.Height - bmpRotate.Height) / 2 + this.pSimOffset.Y, bmpRotate.Width, bmpRotate.Height);
                 g3.Dispose();
 
                 GC.Collect();

@@ -277,9 +277,13 @@ namespace DaldaLin.Tests
                     Assert.Equal(new[] { 0, 1, 2, 0 }, strip().Take(4).Select(t => (int)t.Tag));
                     Assert.Equal(recs[0].md5, Get<string>(f, "m_md5L"));
                     Assert.Equal(recs[1].md5, Get<string>(f, "m_md5R"));
+                    var old = Get<Panel>(f, "panel3").Controls.Cast<Control>().ToList();
                     Call(f, "toolStripButton3_Click");
                     Assert.Equal(recs[1].md5, Get<string>(f, "m_md5L"));
                     Assert.Equal(recs[2].md5, Get<string>(f, "m_md5R"));
+                    // The rebuilt strip disposes every old thumbnail and the old scroll bar.
+                    Assert.Equal(21, old.Count);
+                    Assert.All(old, c => Assert.True(c.IsDisposed));
                     Call(f, "toolStripButton2_Click");
                     Call(f, "toolStripButton2_Click");
                     Assert.Equal(recs[2].md5, Get<string>(f, "m_md5L"));
@@ -296,6 +300,39 @@ namespace DaldaLin.Tests
                     Call(f, "DispImagesScrollBarHScroll", bar, new ScrollEventArgs(ScrollEventType.ThumbPosition, 0));
                     Assert.Equal(recs[0].md5, Get<string>(f, "m_md5L"));
                 });
+        }
+
+        [Fact]
+        public void Proc_WithoutAnchorsOrAPicture_StripNudgeAndSaveGoOn()
+        {
+            var src = Table("faces", 3, 230);
+            var recs = Recs(src);
+            // The third image's stored bytes are no picture, and it has no thumbnail either.
+            var cmd = db.GetConn().CreateCommand();
+            cmd.CommandText = "update " + src.tba_image.TableName + " set image = x'00' where md5 = @md5";
+            cmd.Parameters.AddWithValue("@md5", recs[2].md5);
+            Assert.Equal(1, cmd.ExecuteNonQuery());
+            WithProc(src, Table("bodies", 1, 190), f =>
+            {
+                var strip = Get<Panel>(f, "panel3").Controls.OfType<PictureBox>().ToList();
+                Assert.Equal(20, strip.Count);
+                Assert.All(strip, t => Assert.Equal((int)t.Tag == 2, t.Image == null));
+
+                // No destination anchors: the nudge and zoom buttons have no montage to redo.
+                foreach (string button in new[] { "Up", "Dw", "L", "R", "Plus", "Minus" })
+                    Call(f, "toolStripButton" + button + "_Click");
+                Assert.Equal(recs[1].md5, Get<string>(f, "m_md5R"));
+
+                // No anchor info on either side, so no montage: nothing is saved.
+                using (new ModalDriver(d =>
+                {
+                    var fb = (FolderBrowserDialog)d.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(d);
+                    fb.SelectedPath = dir;
+                    return DialogResult.OK;
+                }))
+                    Call(f, "toolStripButtonSaveFitImageR_Click");
+                Assert.Empty(Directory.GetFiles(dir, "*.jpg"));
+            });
         }
 
         /// <summary>A click on the left overlay at an image pixel, wherever the zoomed image sits.</summary>
@@ -315,6 +352,15 @@ namespace DaldaLin.Tests
             var face = Recs(src)[0];
             WithProc(src, Table("bodies", 1, 190), f =>
             {
+                // Save with two of the three points placed stores nothing; the track goes on.
+                Call(f, "toolStripButtonEditFaceTrack_Click");
+                ClickImage(f, Cx(face) - 24, 126);
+                ClickImage(f, Cx(face) + 24, 126);
+                Call(f, "toolStripButtonSaveFaceTrack_Click");
+                Assert.True(src.tba_Anchor.SelectAll(out var none));
+                Assert.Empty(none);
+                Assert.True(Get<bool>(f, "editAnchorPoint"));
+
                 foreach (int dy in new[] { 0, 2 })
                 {
                     Call(f, "toolStripButtonEditFaceTrack_Click");
@@ -370,11 +416,34 @@ namespace DaldaLin.Tests
                     return DialogResult.OK;
                 }))
                     Call(f, "toolStripButtonSaveFitImageR_Click");
-                using (var saved = Image.FromFile(Path.Combine(dir, Get<string>(f, "m_md5L") + "_" + b[2].md5 + ".jpg")))
+                string name = Get<string>(f, "m_md5L") + "_" + b[2].md5 + ".jpg";
+                using (var saved = Image.FromFile(Path.Combine(dir, name)))
                     Assert.Equal(new Size((int)b[2].width, 400), saved.Size);
 
                 Call(f, "copyMd5ToolStripMenuItem_Click");
                 Assert.Equal(Get<string>(f, "m_md5L"), Clipboard.GetText());
+
+                // The display window by ID shows the face's montages kept in the working folder's temp.
+                string temp = Path.Combine(Environment.CurrentDirectory, "temp", name);
+                Directory.CreateDirectory(Path.GetDirectoryName(temp));
+                File.Copy(Path.Combine(dir, name), temp, true);
+                try
+                {
+                    Call(f, "openDispWndByIDToolStripMenuItem_Click");
+                    var viewer = Application.OpenForms.OfType<FormImageViewer>().Single();
+                    Assert.Equal(new Size((int)b[2].width, 400), Get<PictureBox>(viewer, "pictureBoxImage").Image.Size);
+                    viewer.Dispose();
+                }
+                finally
+                {
+                    File.Delete(temp);
+                }
+
+                // The arrow keys go on in the source collection, in both panes.
+                Call(f, "ProcessDialogKey", Keys.Right);
+                Call(f, "ProcessDialogKey", Keys.Right);
+                var right = Recs(faces).Single(r => r.md5 == Get<string>(f, "m_md5R"));
+                Assert.Equal(new Size((int)right.width, 400), Get<PictureBox>(f, "pictureBoxR").Image.Size);
             });
         }
 
@@ -401,6 +470,22 @@ namespace DaldaLin.Tests
             Assert.False(AppProc.SearchSimularBody(1, bodies, 2, null, out var none, out int at));
             Assert.Null(none);
             Assert.Equal(2, at);
+
+            // The face itself last, or alone: no other image is found, and the search ends.
+            foreach (var (dir, list) in new[] { (1, new List<ImageProcInfo> { Info("b0"), Info("f") }), (-1, new List<ImageProcInfo> { Info("f") }) })
+            {
+                ImageProcInfo body = face, other = face;
+                int ib = -1, io = -1;
+                Assert.True(System.Threading.Tasks.Task.Run(() =>
+                {
+                    Assert.False(AppProc.SearchSimularBody(dir, list, 0, face, out body, out ib));
+                    Assert.False(AppProc.SearchSimularFace(dir, list, 0, face, out other, out io));
+                }).Wait(10000));
+                Assert.Null(body);
+                Assert.Null(other);
+                Assert.Equal(0, ib);
+                Assert.Equal(0, io);
+            }
         }
 
         [Fact]
@@ -412,6 +497,7 @@ namespace DaldaLin.Tests
             Assert.Equal(400, ft.GetFaceBoundSize());
             Assert.Equal(new Point(115, 70), ft.GetMiddleOfEyes());
             Assert.Equal(new Point(110, 76), ft.GetMiddleOfEyesAndNose());
+            Assert.Equal(new Point(98, 60), ft.GetMiddleOfEyesAndNoseL());
             Assert.Equal(new Point(200, 200), ft.GetMiddleOfEyesOffseted());
             Assert.Equal(Math.Atan2(40, 30), ft.angEye, 6);
             Assert.Equal(Math.Atan2(30, -25) - Math.Atan2(40, 30), ft.GetAng(), 6);
@@ -431,6 +517,9 @@ namespace DaldaLin.Tests
             ft.Resize(0.5);
             Assert.Equal(new Size(200, 150), ft.Size);
             Assert.Equal(new Point(65, 45), ft.EyeR);
+            ft.Resize(2);
+            Assert.Equal(new Size(400, 300), ft.Size);
+            Assert.Equal(new Point(130, 90), ft.EyeR);
         }
 
         [Fact]
@@ -457,6 +546,14 @@ namespace DaldaLin.Tests
             Assert.Equal(new Size(400, 300), img.Size);
             Assert.InRange(Enumerable.Range(0, 400).Count(x => img.GetPixel(x, 150).R > 250), 177, 183);
             Assert.Equal(Color.Blue.ToArgb(), img.GetPixel(10, 10).ToArgb());
+
+            // Zoomed twice as large, the face stays centred on the body's eyes.
+            pbBody = box(Color.Blue, 400, 300);
+            proc.Zoom(2);
+            Assert.True(proc.MakeImageMontage(face, body, ref pbFace, ref pbBody, false));
+            var red = Enumerable.Range(0, 400).Where(x => ((Bitmap)pbBody.Image).GetPixel(x, 150).R > 250).ToList();
+            Assert.InRange(red.Count, 354, 366);
+            Assert.InRange(red.Average(), 198, 202);
         }
 
         [Fact]
