@@ -6,7 +6,8 @@ namespace DaldaLin
     {
         /// <summary>
         /// Steps by dir from idxBody_Start to the first body whose MD5 differs from the face's. The
-        /// result is false when iiFace is null or no such body is reached.
+        /// result is false when iiFace is null or has no nose point yet (a track being placed), or
+        /// no such body is reached.
         /// </summary>
         public static bool SearchSimularBody(int dir, List<ImageProcInfo> listBody, int idxBody_Start, ImageProcInfo iiFace, out ImageProcInfo iiBody, out int idxBody_Matched)
         {
@@ -14,7 +15,7 @@ namespace DaldaLin
             idxBody_Matched = idxBody_Start;
             iiBody = null;
 
-            if (iiFace != null)
+            if (iiFace != null && iiFace.faceTrack.Nose != null)
             {
                 // 顔の向きを計算する
                 iiFace.faceTrack.Calc();
@@ -77,7 +78,7 @@ namespace DaldaLin
             idxFace_Matched = idxFace_Start;
             iiFace = null;
 
-            if (iiBody != null)
+            if (iiBody != null && iiBody.faceTrack.Nose != null)
             {
                 // 身体の姿勢を計算する
                 iiBody.faceTrack.Calc();

@@ -371,14 +371,15 @@ namespace DaldaLin
         }
 
         /// <summary>
-        /// Returns false without drawing when either face info, picture box or image is missing. On
-        /// success it draws the face onto pbBody.Image itself, so repeated calls stack onto the
-        /// same image.
+        /// Returns false without drawing when either face info, picture box or image is missing, or
+        /// the face's track has no nose point yet (a track being placed). On success it draws the
+        /// face onto pbBody.Image itself, so repeated calls stack onto the same image.
         /// </summary>
         public bool MakeImageMontage(ImageProcInfo iiFace, ImageProcInfo iiBody, ref PictureBox pbFace, ref PictureBox pbBody, bool colorCorrection)
         {
             if (iiFace == null) return false;
             if (iiBody == null) return false;
+            if (iiFace.faceTrack.Nose == null) return false;
             if (pbFace == null) return false;
             if (pbFace.Image == null) return false;
             if (pbBody == null) return false;

@@ -350,7 +350,9 @@ namespace DaldaLin.Tests
         {
             var src = Table("faces", 2, 230);
             var face = Recs(src)[0];
-            WithProc(src, Table("bodies", 1, 190), f =>
+            var bodies = Table("bodies", 1, 190);
+            Anchors(bodies);
+            WithProc(src, bodies, f =>
             {
                 // Save with two of the three points placed stores nothing; the track goes on.
                 Call(f, "toolStripButtonEditFaceTrack_Click");
@@ -360,6 +362,11 @@ namespace DaldaLin.Tests
                 Assert.True(src.tba_Anchor.SelectAll(out var none));
                 Assert.Empty(none);
                 Assert.True(Get<bool>(f, "editAnchorPoint"));
+                // Meanwhile a similarity search finds nothing and a nudge composes nothing.
+                Call(f, "toolStripButtonSearchSimularL_Click");
+                Assert.Equal(0, Get<int>(f, "idxSimBody"));
+                Call(f, "toolStripButtonUp_Click");
+                Assert.Equal(Recs(bodies)[0].md5, Get<string>(f, "m_md5R"));
 
                 foreach (int dy in new[] { 0, 2 })
                 {
