@@ -6,7 +6,8 @@ namespace DaldaLin
     {
         /// <summary>
         /// Steps by dir from idxBody_Start to the first body whose MD5 differs from the face's. The
-        /// result is true whenever iiFace is non-null.
+        /// result is false when iiFace is null or has no nose point yet (a track being placed), or
+        /// no such body is reached.
         /// </summary>
         public static bool SearchSimularBody(int dir, List<ImageProcInfo> listBody, int idxBody_Start, ImageProcInfo iiFace, out ImageProcInfo iiBody, out int idxBody_Matched)
         {
@@ -14,14 +15,21 @@ namespace DaldaLin
             idxBody_Matched = idxBody_Start;
             iiBody = null;
 
-            if (iiFace != null)
+            if (iiFace != null && iiFace.faceTrack.Nose != null)
             {
                 // 顔の向きを計算する
                 iiFace.faceTrack.Calc();
 
                 int idxBody = idxBody_Start;
+                int cnt = 0;
                 do
                 {
+                    // 一覧の数だけ進めても顔と違う画像がなければ、見つからない
+                    if (cnt++ == listBody.Count)
+                    {
+                        iiBody = null;
+                        return false;
+                    }
                     // 次の身体画像を検索する
                     idxBody += dir;
                     // Forward steps stop at the last entry and backward steps wrap to it. Example:
@@ -37,7 +45,6 @@ namespace DaldaLin
                     {
                         if (idxBody < 0)
                         {
-                            // With an empty list this gives -1, which List indexing rejects.
                             idxBody = listBody.Count - 1;
                         }
                     }
@@ -71,14 +78,20 @@ namespace DaldaLin
             idxFace_Matched = idxFace_Start;
             iiFace = null;
 
-            if (iiBody != null)
+            if (iiBody != null && iiBody.faceTrack.Nose != null)
             {
                 // 身体の姿勢を計算する
                 iiBody.faceTrack.Calc();
 
                 int idxFace = idxFace_Start;
+                int cnt = 0;
                 do
                 {
+                    if (cnt++ == listFace.Count)
+                    {
+                        iiFace = null;
+                        return false;
+                    }
                     // 次の顔画像を検索する
                     idxFace += dir;
                     // Forward steps stop at the last entry and backward steps wrap to it, as in
