@@ -147,6 +147,9 @@ namespace DaldaLin
             pictureBoxL.Controls.Add(m_pb_L_wrap);
             m_pb_R_wrap = new PictureBox();
             m_pb_R_wrap.MouseClick += new MouseEventHandler(pictureBoxR_MouseClick);
+            // The overlay covers the photo box, so it is the one that gets the montage drag.
+            m_pb_R_wrap.MouseDown += new MouseEventHandler(pictureBoxR_MouseDown);
+            m_pb_R_wrap.MouseUp += new MouseEventHandler(pictureBoxR_MouseUp);
             m_pb_R_wrap.BackColor = Color.Transparent;
             m_pb_R_wrap.Dock = DockStyle.Fill;
 
@@ -172,6 +175,9 @@ namespace DaldaLin
             SetPath();
             LoadFaceTrack();
             Disp();
+            // Called again for each folder selection: the handler is taken off first so it is
+            // subscribed once.
+            timer.Tick -= new EventHandler(MyClock);
             timer.Tick += new EventHandler(MyClock);
             timer.Interval = 100;
         }
@@ -203,8 +209,12 @@ namespace DaldaLin
 
         private void SetPath()
         {
-            m_md5L = dispImages.GetImageMd5();
-            m_md5R = dispImages.GetNextImageMd5();
+            // Read under the lock, as the thumbnail worker moves the cursor while it walks.
+            lock (dispImages)
+            {
+                m_md5L = dispImages.GetImageMd5();
+                m_md5R = dispImages.GetNextImageMd5();
+            }
         }
 
 
@@ -288,16 +298,20 @@ namespace DaldaLin
             int cnt = dispImages.GetImageCount();
             int idx = dispImages.GetImageIndex();
 
-            for (int i = 0; i < cnt; i++)
+            // The same lock as Next and Prev, against the thumbnail worker walking the cursor.
+            lock (dispImages)
             {
-                dispImages.Next();
-                string? md5 = dispImages.GetImageMd5();
-                if (SearchTrackData(m_imageInfoList, md5) == null)
+                for (int i = 0; i < cnt; i++)
                 {
-                    break;
+                    dispImages.Next();
+                    string? md5 = dispImages.GetImageMd5();
+                    if (SearchTrackData(m_imageInfoList, md5) == null)
+                    {
+                        break;
+                    }
                 }
+                InitDisp();
             }
-            InitDisp();
             Disp();
         }
 
@@ -391,8 +405,11 @@ namespace DaldaLin
         private void pb_thumbnail_Click(object? sender, EventArgs e)
         {
             imageProc.Init();
-            dispImages.Select((int)((PictureBox)sender).Tag, 0);
-            SetPath();
+            lock (dispImages)
+            {
+                dispImages.Select((int)((PictureBox)sender).Tag, 0);
+                SetPath();
+            }
             LoadFaceTrack();
             Disp();
         }
@@ -403,7 +420,10 @@ namespace DaldaLin
                 return;
             }
             System.Console.WriteLine("水平方向にスクロールされました" + ((ScrollBar)sender).Value.ToString());
-            dispImages.Select(((ScrollBar)sender).Value, 1);
+            lock (dispImages)
+            {
+                dispImages.Select(((ScrollBar)sender).Value, 1);
+            }
             Disp();
         }
 
@@ -513,14 +533,21 @@ namespace DaldaLin
                 m_pb_R_wrap.Invalidate();
             }
 
-            int idx = dispImages.GetImageIndex();
-            int dir = dispImages.Direction;
+            int idx;
+            int dir;
+            // Read under the lock, as the thumbnail worker moves the cursor while it walks.
+            lock (dispImages)
+            {
+                idx = dispImages.GetImageIndex();
+                dir = dispImages.Direction;
+            }
             // The thumbnail strip is rebuilt only when the position or direction changed. Old
-            // thumbnails and their images are disposed before the panel is cleared, and a new
-            // loader thread fills it again.
+            // thumbnails, their images and the scroll bar are disposed before the panel is
+            // cleared (over a copy, as Dispose removes each from the panel), and a new loader
+            // thread fills it again.
             if ((idxPrev != idx) || (dirPrev != dir))
             {
-                foreach (Control obj in panel3.Controls)
+                foreach (Control obj in new ArrayList(panel3.Controls))
                 {
                     if (obj.GetType() == typeof(PictureBox))
                     {
@@ -528,9 +555,9 @@ namespace DaldaLin
                         if (pic.Image != null)
                         {
                             pic.Image.Dispose();
-                            pic.Dispose();
                         }
                     }
+                    obj.Dispose();
                 }
                 panel3.Controls.Clear();
                 Thread th = new Thread(new ParameterizedThreadStart(LoadImages));
@@ -569,7 +596,21 @@ namespace DaldaLin
 
             // ダイアログボックス表示
             var result = dlg.ShowDialog();
-            dispImages = new DispImages(new ImageFilesManager(dlg.SelectedPath, null, false, true));
+            if (result != DialogResult.OK)
+            {
+                return;
+            }
+            // Both panes and the thumbnail worker show the new folder, and its strip is built anew.
+            imSrc = new ImageFilesManager(dlg.SelectedPath, null, false, true);
+            imRefL = imSrc;
+            imRefR = imSrc;
+            idxPrev = -1;
+            // The cursor index is shared by all DispImages, so a worker still walking the old
+            // one is waited for.
+            lock (dispImages)
+            {
+                dispImages = new DispImages(imSrc);
+            }
         }
 
         private void toolStripButtonSelFolder_Click(object sender, EventArgs e)
@@ -699,7 +740,9 @@ namespace DaldaLin
 
         private void toolStripButtonSaveFaceTrack_Click(object sender, EventArgs e)
         {
-            if (m_LPicImageInfo == null)
+            // A record still being marked (no nose yet) cannot be written, and writing it would
+            // leave the track file cut short.
+            if (m_LPicImageInfo == null || m_LPicImageInfo.faceTrack.Nose == null)
             {
                 return;
             }
@@ -748,7 +791,9 @@ namespace DaldaLin
 
         private void toolStripRButtonSaveFaceTrack_Click(object sender, EventArgs e)
         {
-            if (m_RPicImageInfo == null)
+            // A record still being marked (no nose yet) cannot be written, and writing it would
+            // leave the track file cut short.
+            if (m_RPicImageInfo == null || m_RPicImageInfo.faceTrack.Nose == null)
             {
                 return;
             }
@@ -839,12 +884,13 @@ namespace DaldaLin
 
         private void pictureBoxL_MouseClick(object sender, MouseEventArgs e)
         {
-            AddPoint(m_pb_L_wrap, m_md5L, m_LPicImageInfo.imageFile.GetGuid(), ref m_LPicImageInfo, e.Location);
+            // No record yet on the first click: AddPoint creates it.
+            AddPoint(m_pb_L_wrap, m_md5L, m_LPicImageInfo?.imageFile.GetGuid(), ref m_LPicImageInfo, e.Location);
         }
 
         private void pictureBoxR_MouseClick(object sender, MouseEventArgs e)
         {
-            AddPoint(m_pb_R_wrap, m_md5R, m_RPicImageInfo.imageFile.GetGuid(), ref m_RPicImageInfo, e.Location);
+            AddPoint(m_pb_R_wrap, m_md5R, m_RPicImageInfo?.imageFile.GetGuid(), ref m_RPicImageInfo, e.Location);
         }
 
         private bool UpdateR(ImageProcInfo iiBody, ImageProcInfo iiFace)

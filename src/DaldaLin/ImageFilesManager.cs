@@ -67,6 +67,9 @@ namespace DaldaLin
 			this.md5_key = md5_key;
 
 			this.imageList = new ImageList();
+			// No thumbnails are kept for files: an empty list makes GetImage(idx, size) return null,
+			// so callers fall back to the full picture.
+			this.imageList64x64 = new List<System.Drawing.Image>();
 			string[] list = GetImageFiles(dirPath, this.md5_key);
 			foreach (string path in list)
 			{
@@ -93,7 +96,8 @@ namespace DaldaLin
             int i = idx;
             List<Task> tasks = new List<Task>();
 			// Preloads idx and up to four following pictures, wrapping to 0 at the end and
-			// stopping once index 0 is reached.
+			// stopping once index 0 is reached (from idx 0, once the last index is reached, before
+			// the wrap would come back to idx).
 			for ( ;i < idx + 5; i++ )
 			{
 				if (i > this.imageList.list.Count - 1)
@@ -105,7 +109,7 @@ namespace DaldaLin
 					var loadImage = LoadImageAsync(i);
 					tasks.Add(loadImage);
                 }
-				if (i == 0)
+				if (i == (idx == 0 ? this.imageList.list.Count - 1 : 0))
 					break;
 			}
 			i = idx - 1;
@@ -158,13 +162,22 @@ namespace DaldaLin
 			// Locking each entry keeps two loaders from decoding the same picture at once.
 			lock (this.imageList.list[idx])
 			{
-				if (this.imageList.list[idx].imageFile.GetMD5Str() == null)
+				try
 				{
-					this.imageList.list[idx].imageFile.ComputeMD5();
+					if (this.imageList.list[idx].imageFile.GetMD5Str() == null)
+					{
+						this.imageList.list[idx].imageFile.ComputeMD5();
+					}
+					if (this.imageList.list[idx].image == null)
+					{
+						this.imageList.list[idx].image = ImageFromFile(this.imageList.list[idx].imageFile.GetFPath());
+					}
 				}
-				if (this.imageList.list[idx].image == null)
+				catch (Exception e)
 				{
-					this.imageList.list[idx].image = ImageFromFile(this.imageList.list[idx].imageFile.GetFPath());
+					// A file that cannot be read or decoded keeps a null image, which GetImage
+					// returns as null.
+					Console.WriteLine(this.imageList.list[idx].imageFile.GetFPath() + " : " + e.Message);
 				}
 			}
 			await Task.Delay(0);
@@ -209,11 +222,11 @@ namespace DaldaLin
 				{
 					RunLoadImages( i );
 
-					// Waits for a loader on another thread; if the picture failed to load, this
-					// loop never ends.
-					while (this.imageList.list[i].image == null)
+					// RunLoadImages has loaded it (waiting on the entry lock for a loader on another
+					// thread), so a null image here means the picture failed to load.
+					if (this.imageList.list[i].image == null)
 					{
-						Thread.Sleep(10);
+						return null;
 					}
 					System.Drawing.Image image = null;
 					lock (this.imageList.list[i])
@@ -240,8 +253,8 @@ namespace DaldaLin
 			lock (this.imageList.list[idx])
 			{
 				// Returns a clone, so the caller may dispose or edit it without touching the
-				// cached picture.
-				image = ((System.Drawing.Image)this.imageList.list[idx].image.Clone());
+				// cached picture; null when the picture failed to load.
+				image = ((System.Drawing.Image)this.imageList.list[idx].image?.Clone());
 			}
 			return image;
 		}

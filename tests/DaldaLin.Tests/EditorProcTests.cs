@@ -469,6 +469,10 @@ namespace DaldaLin.Tests
             Assert.Equal(new Point(5, 6), ii.faceTrack.Nose);
             Assert.Null(TrackDataFile.ParseFaceTrackCsvStr("abc,C:\\a.jpg,1,2,3,4,5"));
             Assert.Throws<FormatException>(() => TrackDataFile.ParseFaceTrackCsvStr("abc,a,1,2,3,4,5,x"));
+            // A comma in the path stays in the path.
+            var comma = TrackDataFile.ParseFaceTrackCsvStr("ghi,C:\\img\\a,b.jpg,1,2,3,4,5,6");
+            Assert.Equal("C:\\img\\a,b.jpg", comma.imageFile.GetFPath());
+            Assert.Equal(new Point(1, 2), comma.faceTrack.EyeL);
 
             // A missing file is created with one empty line and gives an empty list.
             string path = Path.Combine(dir, "track.csv");
@@ -479,9 +483,11 @@ namespace DaldaLin.Tests
             TrackDataFile.SaveFaceTrack(path, list, ii);
             TrackDataFile.SaveFaceTrack(path, list, TrackDataFile.ParseFaceTrackCsvStr("def,C:\\img\\b.jpg,1,1,1,1,1,1"));
             TrackDataFile.SaveFaceTrack(path, list, TrackDataFile.ParseFaceTrackCsvStr("abc,C:\\img\\a.jpg,7,8,9,10,11,12"));
+            TrackDataFile.SaveFaceTrack(path, list, comma);
             TrackDataFile.LoadTrackData(path, out var back);
-            Assert.Equal(new[] { "abc", "def" }, back.Select(r => r.imageFile.GetMD5Str()));
+            Assert.Equal(new[] { "abc", "def", "ghi" }, back.Select(r => r.imageFile.GetMD5Str()));
             Assert.Equal(new Point(7, 8), back[0].faceTrack.EyeL);
+            Assert.Equal("C:\\img\\a,b.jpg", back[2].imageFile.GetFPath());
         }
     }
 }

@@ -38,13 +38,14 @@ namespace DaldaLin.FileAccess
             string[] values = csvLine.Split(',');
             if (values.Length >= 8)
             {
-                // A comma inside the file path would shift every later field, because the line is
-                // split on every comma.
-                ImageFile imgFile = new ImageFile(values[0], "", values[1]);
+                // The six numbers are the last fields, so a comma inside the file path only
+                // lengthens the path between the MD5 and them.
+                int n = values.Length - 6;
+                ImageFile imgFile = new ImageFile(values[0], "", string.Join(",", values, 1, n - 1));
                 FaceTrack faceTrack = new FaceTrack("GUIDが必要！！！！！！！！！！！");
-                faceTrack.EyeL = new System.Drawing.Point(int.Parse(values[2]), int.Parse(values[3]));
-                faceTrack.EyeR = new System.Drawing.Point(int.Parse(values[4]), int.Parse(values[5]));
-                faceTrack.Nose = new System.Drawing.Point(int.Parse(values[6]), int.Parse(values[7]));
+                faceTrack.EyeL = new System.Drawing.Point(int.Parse(values[n]), int.Parse(values[n + 1]));
+                faceTrack.EyeR = new System.Drawing.Point(int.Parse(values[n + 2]), int.Parse(values[n + 3]));
+                faceTrack.Nose = new System.Drawing.Point(int.Parse(values[n + 4]), int.Parse(values[n + 5]));
 
                 return new ImageProcInfo { imageFile = imgFile , faceTrack = faceTrack };
             }
@@ -66,27 +67,28 @@ namespace DaldaLin.FileAccess
             string text_line = "";
             if (File.Exists(fpath))
             {
-                StreamReader sr = new StreamReader(fpath , encoding);
-                while (( text_line = sr.ReadLine() ) != null)
+                using (StreamReader sr = new StreamReader(fpath , encoding))
                 {
-                    ImageProcInfo tmpImgPrcInf = ParseFaceTrackCsvStr(text_line);
-                    if (tmpImgPrcInf != null)
+                    while (( text_line = sr.ReadLine() ) != null)
                     {
-                        bool fileExistFlg = false;
-                        // Only entries whose RenameToMD5 returns true are kept. The file is then
-                        // rewritten without the others.
-                        if (tmpImgPrcInf.imageFile.RenameToMD5())
+                        ImageProcInfo tmpImgPrcInf = ParseFaceTrackCsvStr(text_line);
+                        if (tmpImgPrcInf != null)
                         {
-                            fileExistFlg = true;    // リネーム成功
-                        }
+                            bool fileExistFlg = false;
+                            // Only entries whose RenameToMD5 returns true are kept. The file is then
+                            // rewritten without the others.
+                            if (tmpImgPrcInf.imageFile.RenameToMD5())
+                            {
+                                fileExistFlg = true;    // リネーム成功
+                            }
 
-                        if (fileExistFlg)
-                        {
-                            list.Add(tmpImgPrcInf);
+                            if (fileExistFlg)
+                            {
+                                list.Add(tmpImgPrcInf);
+                            }
                         }
                     }
                 }
-                sr.Close();
 
                 // Rewrites the file with only the kept entries, so the file reflects the result of
                 // this load.
