@@ -96,9 +96,7 @@ namespace DaldaLin.GuiControls
 			}
 			SelectedRow = null;
 			// A copy is walked, as each removal shifts Controls.
-			Control[] cs = new Control[Controls.Count];
-			Controls.CopyTo(cs, 0);
-			foreach (Control c in cs)
+			foreach (Control c in new System.Collections.ArrayList(Controls))
 			{
 				if (c.GetType() == typeof(GmLvRow))
 				{
