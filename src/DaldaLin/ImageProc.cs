@@ -103,6 +103,7 @@ namespace DaldaLin
 
             g.InterpolationMode = InterpolationMode.HighQualityBicubic;
             g.DrawImage(src, 0, 0, newWidth, newHeight);
+            g.Dispose();
 
             return dest;
         }
@@ -366,6 +367,7 @@ namespace DaldaLin
                         if (val > maxVal) maxVal = val;
                     }
                 }
+                bmpTmp.Dispose();
                 ii.SetColorProfile(maxHue, maxSat, maxVal, minHue, minSat, minVal);
             }
         }
@@ -463,6 +465,7 @@ namespace DaldaLin
                 // 色補正
                 System.Drawing.Image img = (System.Drawing.Image)pbBody.Image.Clone();
                 ImageProc.SetII(ref img, ref iiBody);
+                img.Dispose();
 
                 Color cSrcFace = iiFace.faceTrack.GetColorAtMiddleOfEyesAndNose();
                 Color cDestFace = iiBody.faceTrack.GetColorAtMiddleOfEyesAndNose();
@@ -502,14 +505,17 @@ namespace DaldaLin
                 double angle = iiBody.faceTrack.angEye - iiFace.faceTrack.angEye;
                 // Rotation happens before zoom, so the face turns around its own centre at its
                 // unscaled size.
-                Bitmap bmpRotate = ImageProc.Resize(ImageProc.RotateBitmap(bmpDest, (float)(angle * 180.0d / Math.PI), copyBody.Size.Width / 2, copyBody.Size.Height / 2)
-                    , zoom);
+                Bitmap bmpRotate;
+                using (Bitmap bmpTurned = ImageProc.RotateBitmap(bmpDest, (float)(angle * 180.0d / Math.PI), copyBody.Size.Width / 2, copyBody.Size.Height / 2))
+                    bmpRotate = ImageProc.Resize(bmpTurned, zoom);
 
                 Graphics g3 = Graphics.FromImage(pbBody.Image);
                 // The zoomed square is centred where the unzoomed one sits. The user offset from
                 // AddPosX/AddPosY is added after centring.
                 g3.DrawImage(bmpRotate, pNew.X + (copyBody.Size.Width - bmpRotate.Width) / 2 + this.pSimOffset.X, pNew.Y + (copyBody.Size.Height - bmpRotate.Height) / 2 + this.pSimOffset.Y, bmpRotate.Width, bmpRotate.Height);
                 g3.Dispose();
+                bmpRotate.Dispose();
+                bmpDest.Dispose();
 
                 GC.Collect();
 
