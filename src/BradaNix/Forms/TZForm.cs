@@ -801,20 +801,20 @@ namespace BradaNix.Forms
                             _ = TZTaskBarInfo.GetTaskBarRect;
                             TZTaskBarInfo tbInfo = new TZTaskBarInfo();
                             Screen sc = Screen.FromControl(this);
-                            var dd = tbInfo.GetTaskBarInfo(sc);
-                            if (dd.Position == TZTaskBarPosition.Top)
+                            var taskBar = tbInfo.GetTaskBarInfo(sc);
+                            if (taskBar.Position == TZTaskBarPosition.Top)
                             {
                                 ncsize.rgrc[0].Top += 2;
                             }
-                            else if (dd.Position == TZTaskBarPosition.Bottom)
+                            else if (taskBar.Position == TZTaskBarPosition.Bottom)
                             {
                                 ncsize.rgrc[0].Bottom -= 2;
                             }
-                            else if (dd.Position == TZTaskBarPosition.Left)
+                            else if (taskBar.Position == TZTaskBarPosition.Left)
                             {
                                 ncsize.rgrc[0].Left += 2;
                             }
-                            else if (dd.Position == TZTaskBarPosition.Right)
+                            else if (taskBar.Position == TZTaskBarPosition.Right)
                             {
                                 ncsize.rgrc[0].Right -= 2;
                             }
@@ -838,8 +838,8 @@ namespace BradaNix.Forms
                             return;
                         }
 
-                        Point carPos = PointToClient(Cursor.Position);
-                        HitTests hitResult = GetHitTestResult(new Rectangle(0, 0, Width, Height), carPos);
+                        Point cursorPos = PointToClient(Cursor.Position);
+                        HitTests hitResult = GetHitTestResult(new Rectangle(0, 0, Width, Height), cursorPos);
 
                         m.Result = new IntPtr((int)hitResult);
                         if (hitResult == HitTests.HTTOP ||
@@ -868,8 +868,8 @@ namespace BradaNix.Forms
                             return;
                         }
 
-                        Point carPos = PointToClient(Cursor.Position);
-                        HitTests hitResult = GetHitTestResult(new Rectangle(0, 0, Width, Height), carPos);
+                        Point cursorPos = PointToClient(Cursor.Position);
+                        HitTests hitResult = GetHitTestResult(new Rectangle(0, 0, Width, Height), cursorPos);
 
                         // キャプションのときはメニューを出す。
                         if (hitResult == HitTests.HTCAPTION && Control.MouseButtons == MouseButtons.Right)

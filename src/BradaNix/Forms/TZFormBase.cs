@@ -12,10 +12,10 @@ namespace BradaNix.Forms
     /// </summary>
     public class TZFormBase : Form
     {
-        internal void SetClientAreaAndDarkMode(bool showTitleBar, bool isDrakMode)
+        internal void SetClientAreaAndDarkMode(bool showTitleBar, bool isDarkMode)
         {
             SetClientArea(showTitleBar);
-            SetDarkMode(isDrakMode);
+            SetDarkMode(isDarkMode);
         }
 
         internal void SetClientArea(bool showTitleBar)
@@ -39,13 +39,13 @@ namespace BradaNix.Forms
             _ = DwmExtendFrameIntoClientArea(Handle, ref margins);
         }
 
-        internal void SetDarkMode(bool isDrakMode)
+        internal void SetDarkMode(bool isDarkMode)
         {
             // The older dark-mode attribute is tried first. The newer attribute and the app mode
             // are set only when that call returns nonzero.
-            if (DwmSetWindowAttribute(Handle, DwmWindowAttribute.UseImmersiveDarkModeBefore20h1, new[] { isDrakMode ? 1 : 0 }, 4) != 0)
+            if (DwmSetWindowAttribute(Handle, DwmWindowAttribute.UseImmersiveDarkModeBefore20h1, new[] { isDarkMode ? 1 : 0 }, 4) != 0)
             {
-                if (isDrakMode)
+                if (isDarkMode)
                 {
                     DwmSetWindowAttribute(Handle, DwmWindowAttribute.UseImmersiveDarkMode, new[] { 1 }, 4);
                     SetPreferredAppMode(PreferredAppMode.APPMODE_ALLOWDARK);

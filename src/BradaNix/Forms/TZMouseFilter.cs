@@ -24,11 +24,11 @@ namespace BradaNix.Forms
             if (m.Msg == 0x84) //WM_NCHITTEST
             {
                 // LParam packs screen coordinates as low and high 16-bit words.
-                Point mosPos = new Point((int)m.LParam.ToInt64());
-                if ((mosPos.X < parentForm.Left + 8)
-                    || (mosPos.Y < parentForm.Top + 8)
-                    || (parentForm.Right - 8 <= mosPos.X)
-                    || (parentForm.Bottom - 8 <= mosPos.Y))
+                Point mousePos = new Point((int)m.LParam.ToInt64());
+                if ((mousePos.X < parentForm.Left + 8)
+                    || (mousePos.Y < parentForm.Top + 8)
+                    || (parentForm.Right - 8 <= mousePos.X)
+                    || (parentForm.Bottom - 8 <= mousePos.Y))
                 {
                     // -1 is HTTRANSPARENT, so the hit test goes to the window beneath.
                     m.Result = new System.IntPtr(-1);
