@@ -13,7 +13,7 @@ namespace BradaNix.Forms
     public class TZForm : TZFormBase
     {
         private int deBugCnt = 0;
-        private int deviceDpi = 96;
+        private int deviceDpi = TZConstraints.LOGICAL_DPI;
         private bool initFlg = false;
         private bool isSizing;
         private const int MAX_RESIZE_CNT = 3;
@@ -95,13 +95,13 @@ namespace BradaNix.Forms
                 {
                     btnMinButton.Visible = false;
                     btnMaxButton.Visible = false;
-                    this.btnCloseButton.Size = TZUtils.MulDiv(SystemInformation.ToolWindowCaptionButtonSize, deviceDpi, 96);
+                    this.btnCloseButton.Size = TZUtils.MulDiv(SystemInformation.ToolWindowCaptionButtonSize, deviceDpi, TZConstraints.LOGICAL_DPI);
                 }
                 else
                 {
                     btnMinButton.Visible = true;
                     btnMaxButton.Visible = true;
-                    this.btnCloseButton.Size = TZUtils.MulDiv(TZConstraints.TitleBarButtonSize, deviceDpi, 96);
+                    this.btnCloseButton.Size = TZUtils.MulDiv(TZConstraints.TitleBarButtonSize, deviceDpi, TZConstraints.LOGICAL_DPI);
                 }
                 Invalidate();
             }
@@ -310,8 +310,7 @@ namespace BradaNix.Forms
             // The designed size is in 96 DPI units and is scaled to the window's DPI. For example,
             // at 144 DPI, 498 becomes 747.
             int dpi = NativeMethods.GetDpiForWindow(this.Handle);
-            Size size = TZUtils.MulDiv(this.Size, dpi, 96);
-            this.Size = size;
+            this.Size = TZUtils.MulDiv(this.Size, dpi, TZConstraints.LOGICAL_DPI);
 
             CalcTitleBarItemSize(dpi);
             CalcTitleBarTextWidth();
@@ -414,7 +413,7 @@ namespace BradaNix.Forms
         /// </summary>
         private void TitleBar_ItemAdded(object sender, ToolStripItemEventArgs e)
         {
-            int toolDpi = 96;
+            int toolDpi = TZConstraints.LOGICAL_DPI;
             e.Item.Size = new Size(TZUtils.MulDiv(e.Item.Width, deviceDpi, toolDpi),
                                    TZUtils.MulDiv(e.Item.Height, deviceDpi, toolDpi));
             CalcTitleBarTextWidth();
@@ -534,23 +533,23 @@ namespace BradaNix.Forms
                 {
                     if (item is TZTitleBarText)
                     {
-                        titleBar.Items[i].Size = TZUtils.MulDiv(titleBarTitleSize, deviceDpi, 96);
+                        titleBar.Items[i].Size = TZUtils.MulDiv(titleBarTitleSize, deviceDpi, TZConstraints.LOGICAL_DPI);
                     }
                     else if (item is TZTitleBarMinButton ||
                         item is TZTitleBarMaxButton)
                     {
-                        titleBar.Items[i].Size = TZUtils.MulDiv(TZConstraints.TitleBarButtonSize, deviceDpi, 96);
+                        titleBar.Items[i].Size = TZUtils.MulDiv(TZConstraints.TitleBarButtonSize, deviceDpi, TZConstraints.LOGICAL_DPI);
                     }
                     else if (item is TZTitleBarCloseButton)
                     {
                         if (base.FormBorderStyle == FormBorderStyle.FixedToolWindow ||
                             base.FormBorderStyle == FormBorderStyle.SizableToolWindow)
                         {
-                            this.btnCloseButton.Size = TZUtils.MulDiv(SystemInformation.ToolWindowCaptionButtonSize, deviceDpi, 96);
+                            this.btnCloseButton.Size = TZUtils.MulDiv(SystemInformation.ToolWindowCaptionButtonSize, deviceDpi, TZConstraints.LOGICAL_DPI);
                         }
                         else
                         {
-                            this.btnCloseButton.Size = TZUtils.MulDiv(TZConstraints.TitleBarButtonSize, deviceDpi, 96);
+                            this.btnCloseButton.Size = TZUtils.MulDiv(TZConstraints.TitleBarButtonSize, deviceDpi, TZConstraints.LOGICAL_DPI);
                         }
                     }
                     else if (item is ToolStripDropDownButton ddbtn)
@@ -602,7 +601,7 @@ namespace BradaNix.Forms
             {
                 // The border is 1 pixel at 96 DPI and scales with DPI. For example, it is 2 pixels
                 // at 192 DPI.
-                Padding = new Padding(TZUtils.MulDiv(1, deviceDpi, 96));
+                Padding = new Padding(TZUtils.MulDiv(1, deviceDpi, TZConstraints.LOGICAL_DPI));
             }
         }
         /// <summary>

@@ -21,7 +21,7 @@ namespace BradaNix.Forms
 
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == 0x84) //WM_NCHITTEST
+            if (m.Msg == NativeConsts.WM_NCHITTEST)
             {
                 // LParam packs screen coordinates as low and high 16-bit words.
                 Point mousePos = new Point((int)m.LParam.ToInt64());

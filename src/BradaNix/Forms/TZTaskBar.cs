@@ -90,7 +90,6 @@ namespace BradaNix.Forms
 
             });
 
-            var sb = new System.Text.StringBuilder();
             foreach (var tb in tbs)
             {
                 foreach (var s in Screen.AllScreens)

@@ -137,7 +137,7 @@ namespace BradaNix.Themes.Renderers
             int dpi = NativeMethods.GetDpiForWindow(e.ToolStrip.Handle);
             // Any DPI other than 96 centres the box vertically on the image; at 96 the box fills
             // the item height less 1 pixel at top and bottom.
-            bool hi = dpi != 96;
+            bool hi = dpi != Others.TZConstraints.LOGICAL_DPI;
 
             Rectangle rectangle = hi ? 
                 new Rectangle(e.ImageRectangle.Left - 2, (e.Item.Height - e.ImageRectangle.Height) / 2 - 1, e.ImageRectangle.Width + 4, e.ImageRectangle.Height + 2) :
