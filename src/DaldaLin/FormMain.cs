@@ -1330,18 +1330,18 @@ namespace DaldaLin
                     }
 
                     var tbl = new DaldaLin.DB.Tba_MstImageTables(prj.db.GetConn());
-                    List<string> tno, tuno;
-                    if (!tbl.SelectAllTableNames(out tno, out tuno))
+                    List<string> table_names, user_defined_table_names;
+                    if (!tbl.SelectAllTableNames(out table_names, out user_defined_table_names))
                     {
                         continue;
                     }
-                    for (int i = 0; i < tno.Count; i++)
+                    for (int i = 0; i < table_names.Count; i++)
                     {
                         var info = new DaldaLin.DB.FilterInfo();
                         info.target_project_name = prj.prjName;
-                        info.target_image_table_name = tno[i];
-                        info.target_userdefined_image_table_name = tuno[i];
-                        prj.filters[tno[i]] = info;
+                        info.target_image_table_name = table_names[i];
+                        info.target_userdefined_image_table_name = user_defined_table_names[i];
+                        prj.filters[table_names[i]] = info;
                     }
 
 
@@ -1709,8 +1709,8 @@ namespace DaldaLin
         private void 名前の変更ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             TreeNode tn = (TreeNode)((ToolStripMenuItem)sender).Tag;
-            cb.sel_prj.sel_tbaset_src.tba_image.SelectImageTableUserNameByRealName(out string uno);
-            DlgInputString dlg = new DlgInputString("名前入力", "名前 :", uno);
+            cb.sel_prj.sel_tbaset_src.tba_image.SelectImageTableUserNameByRealName(out string user_defined_table_name);
+            DlgInputString dlg = new DlgInputString("名前入力", "名前 :", user_defined_table_name);
             if (DialogResult.OK != dlg.ShowDialog())
             {
                 return;
@@ -1734,9 +1734,9 @@ namespace DaldaLin
                 return;
             }
             var md5 = (string)listView1.SelectedItems[0].Tag;
-            string name;
-            cb.sel_prj.sel_tbaset_src.tba_image.SelectImage(md5, out cb.sel_prj.selectedImage, out name);
-            this.ucOneImagePanelPreview.SetImage(cb.sel_prj.selectedImage, md5, name);
+            string guid;
+            cb.sel_prj.sel_tbaset_src.tba_image.SelectImage(md5, out cb.sel_prj.selectedImage, out guid);
+            this.ucOneImagePanelPreview.SetImage(cb.sel_prj.selectedImage, md5, guid);
         }
         /// <summary>
         /// The row's md5 is used to load the full image into the project's selectedImage for the
@@ -1745,9 +1745,9 @@ namespace DaldaLin
         private void gmLv1_SelectedIndexChanged(int index)
         {
             var md5 = (string)gmLv1.SelectedRow.Tag;
-            string name;
-            cb.sel_prj.sel_tbaset_src.tba_image.SelectImage(md5, out cb.sel_prj.selectedImage, out name);
-            this.ucOneImagePanelPreview.SetImage(cb.sel_prj.selectedImage, md5, name);
+            string guid;
+            cb.sel_prj.sel_tbaset_src.tba_image.SelectImage(md5, out cb.sel_prj.selectedImage, out guid);
+            this.ucOneImagePanelPreview.SetImage(cb.sel_prj.selectedImage, md5, guid);
         }
 
         private void listView1_DrawSubItem(object sender, DrawListViewSubItemEventArgs e)
@@ -2045,11 +2045,11 @@ namespace DaldaLin
 
             var tmpc = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
-            string rbase_table_name = null;
-            DB.Tba_TbImage.SelectImageTableRealNameByUserName(cb.sel_prj.db, src, out rbase_table_name);
+            string src_table_name = null;
+            DB.Tba_TbImage.SelectImageTableRealNameByUserName(cb.sel_prj.db, src, out src_table_name);
 
-            var vw_lv_src = new DB.Vw_ListView(cb.sel_prj.db.GetConn(), rbase_table_name);
-            cb.sel_prj.sel_tbaset_src = new DB.TbaSet_Image(cb.sel_prj.db, rbase_table_name);
+            var vw_lv_src = new DB.Vw_ListView(cb.sel_prj.db.GetConn(), src_table_name);
+            cb.sel_prj.sel_tbaset_src = new DB.TbaSet_Image(cb.sel_prj.db, src_table_name);
 
             var src_idbm = new ImageDbManager(
                 cb.sel_prj.sel_tbaset_src.tba_image,
@@ -2060,11 +2060,11 @@ namespace DaldaLin
                 , "", false, true, true);
 
 
-            string rb_table_name = null;
-            DB.Tba_TbImage.SelectImageTableRealNameByUserName(cb.sel_prj.db, dest, out rb_table_name);
+            string dest_table_name = null;
+            DB.Tba_TbImage.SelectImageTableRealNameByUserName(cb.sel_prj.db, dest, out dest_table_name);
 
-            var vw_lv_dest = new DB.Vw_ListView(cb.sel_prj.db.GetConn(), rb_table_name);
-            cb.sel_prj.sel_tbaset_dest = new DB.TbaSet_Image(cb.sel_prj.db, rb_table_name);
+            var vw_lv_dest = new DB.Vw_ListView(cb.sel_prj.db.GetConn(), dest_table_name);
+            cb.sel_prj.sel_tbaset_dest = new DB.TbaSet_Image(cb.sel_prj.db, dest_table_name);
 
             var dest_idbm = new ImageDbManager(
                 cb.sel_prj.sel_tbaset_dest.tba_image,
@@ -2153,8 +2153,8 @@ namespace DaldaLin
                         tbaset.tba_Thmbnail.Select(mimgrec.md5, out rec_t);
                         if (rec_t == null)
                         {
-                            string fpath;
-                            if (tbaset.tba_image.SelectImage(mimgrec.md5, out img, out fpath))
+                            string guid;
+                            if (tbaset.tba_image.SelectImage(mimgrec.md5, out img, out guid))
                             {
 
                                 tbaset.tba_Thmbnail.RegThumbnail(mimgrec.md5, img);

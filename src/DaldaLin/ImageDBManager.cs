@@ -139,8 +139,8 @@ namespace DaldaLin
         if (imageList.list[idx].image == null && imageList.list[idx].imageFile.GetMD5Str()!=null)
         {
           Image? img;
-          string content_type;
-          if (tba_img.SelectImage(imageList.list[idx].imageFile.GetMD5Str(), out img, out content_type))
+          string guid;
+          if (tba_img.SelectImage(imageList.list[idx].imageFile.GetMD5Str(), out img, out guid))
           {
             imageList.list[idx].image = img;
           }
@@ -163,8 +163,8 @@ namespace DaldaLin
         if (imageList.list[idx].image == null && imageList.list[idx].imageFile.GetMD5Str()!=null)
         {
           Image? img;
-          string content_type;
-          if (tba_img.SelectImage(imageList.list[idx].imageFile.GetMD5Str(), out img, out content_type))
+          string guid;
+          if (tba_img.SelectImage(imageList.list[idx].imageFile.GetMD5Str(), out img, out guid))
           {
             imageList.list[idx].image = img;
           }
