@@ -275,8 +275,8 @@ namespace DaldaLin
                 return;
             }
             // The count is read once before the loop. Each pass reloads entry i with its new md5.
-            int num = im.Count();
-            for (int i = 0; i < num; i++)
+            int count = im.Count();
+            for (int i = 0; i < count; i++)
             {
                 Image img = im.GetImage(i);
                 Bitmap src = new Bitmap(img);

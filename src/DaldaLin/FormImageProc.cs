@@ -172,7 +172,7 @@ namespace DaldaLin
         private void Form1_Load(object sender, EventArgs e)
         {
             // The previous cursor is restored once the anchors and the first images have loaded.
-            Cursor @default = Cursor.Current;
+            Cursor previousCursor = Cursor.Current;
             Cursor.Current = Cursors.WaitCursor;
 
             //---
@@ -207,7 +207,7 @@ namespace DaldaLin
             UpdateDispImage();
 
             this.Focus();
-            Cursor.Current = @default;
+            Cursor.Current = previousCursor;
         }
 
         private void UpdateDispImage()
@@ -938,8 +938,8 @@ namespace DaldaLin
             float ClientAspectRatio;
             float ImageAspectRatio;
             float SlackSpaceAdjust;
-            int ImageHeight = pic.ClientSize.Height;
-            int ImageWidth = pic.ClientSize.Width;
+            int ClientHeight = pic.ClientSize.Height;
+            int ClientWidth = pic.ClientSize.Width;
             int PicSrcHeight = pic.Image.Height;
             int PicSrcWidth = pic.Image.Width;
             X0 = x;
@@ -949,35 +949,35 @@ namespace DaldaLin
                 // CenterImage only offsets by half the size difference and does not scale. For a
                 // 600 px wide client and a 400 px image, x=150 maps to 50.
                 case PictureBoxSizeMode.CenterImage:
-                    X0 = x - ((ImageWidth - PicSrcWidth) / 2);
-                    Y0 = y - ((ImageHeight - PicSrcHeight) / 2);
+                    X0 = x - ((ClientWidth - PicSrcWidth) / 2);
+                    Y0 = y - ((ClientHeight - PicSrcHeight) / 2);
                     break;
                 case PictureBoxSizeMode.StretchImage:
-                    X0 = (int)((float)(PicSrcWidth * x) / (float)ImageWidth);
-                    Y0 = (int)((float)(PicSrcHeight * y) / (float)ImageHeight);
+                    X0 = (int)((float)(PicSrcWidth * x) / (float)ClientWidth);
+                    Y0 = (int)((float)(PicSrcHeight * y) / (float)ClientHeight);
                     break;
                 // In Zoom mode the image is scaled to fit and centred, leaving empty bars on one
                 // axis. For a 800x400 client and a 400x400 image, the client is wider (2.0 > 1.0),
                 // so Y maps directly and X loses a 200 px bar on each side: a click at x=300
                 // becomes (300-200)*400/400 = 100.
                 case PictureBoxSizeMode.Zoom:
-                    ClientAspectRatio = (float)ImageWidth / (float)ImageHeight;
+                    ClientAspectRatio = (float)ClientWidth / (float)ClientHeight;
                     ImageAspectRatio = (float)PicSrcWidth / (float)PicSrcHeight;
                     if (ClientAspectRatio > ImageAspectRatio)
                     {
-                        Y0 = (int)((float)(PicSrcHeight * y) / (float)ImageHeight);
+                        Y0 = (int)((float)(PicSrcHeight * y) / (float)ClientHeight);
                         // The right side is integer arithmetic and is truncated before it is
                         // stored as a float, so the slack can be off by up to half a pixel.
-                        float ImageWidthAdj = PicSrcWidth * ImageHeight / PicSrcHeight;
-                        SlackSpaceAdjust = (ImageWidth - ImageWidthAdj) / 2;
-                        X0 = (int)(((float)(x) - SlackSpaceAdjust) * PicSrcHeight / ImageHeight);
+                        float ImageWidthAdj = PicSrcWidth * ClientHeight / PicSrcHeight;
+                        SlackSpaceAdjust = (ClientWidth - ImageWidthAdj) / 2;
+                        X0 = (int)(((float)(x) - SlackSpaceAdjust) * PicSrcHeight / ClientHeight);
                     }
                     else
                     {
-                        X0 = (int)((float)(PicSrcWidth * x) / (float)ImageWidth);
-                        float ImageHeightAdj = PicSrcHeight * ImageWidth / PicSrcWidth;
-                        SlackSpaceAdjust = (ImageHeight - ImageHeightAdj) / 2;
-                        Y0 = (int)(((float)(y) - SlackSpaceAdjust) * PicSrcWidth / ImageWidth);
+                        X0 = (int)((float)(PicSrcWidth * x) / (float)ClientWidth);
+                        float ImageHeightAdj = PicSrcHeight * ClientWidth / PicSrcWidth;
+                        SlackSpaceAdjust = (ClientHeight - ImageHeightAdj) / 2;
+                        Y0 = (int)(((float)(y) - SlackSpaceAdjust) * PicSrcWidth / ClientWidth);
                     }
                     break;
                 // Normal and AutoSize leave the click coordinates unchanged.
@@ -1341,13 +1341,13 @@ namespace DaldaLin
             }
             else
             {
-                string d = m_LPicImageInfo.imageFile.GetMD5Str();
+                string md5 = m_LPicImageInfo.imageFile.GetMD5Str();
                 // The temp folder in the working folder, where DeleteTempFiles looks too.
                 Directory.CreateDirectory("temp");
                 FormImageViewer imageViewerDlg = new FormImageViewer
-                    (new ImageFilesManager(Environment.CurrentDirectory + "\\temp", d, false, true), d);
+                    (new ImageFilesManager(Environment.CurrentDirectory + "\\temp", md5, false, true), md5);
 
-                imageViewerDlg.Md5KeySearch = d;
+                imageViewerDlg.Md5KeySearch = md5;
                 imageViewerDlg.Show();
             }
         }

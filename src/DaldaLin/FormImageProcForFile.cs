@@ -470,8 +470,8 @@ namespace DaldaLin
                 scroll.Scroll += new System.Windows.Forms.ScrollEventHandler(instance.DispImagesScrollBarHScroll);
                 instance.BeginInvoke(new ControlAddDelegate(instance.ControlsAdd), new object[] { scroll });
 
-                int aveWidth = 96;
-                int aveHeight = 128;
+                int thumbWidth = 96;
+                int thumbHeight = 128;
                 // When browsing backwards, the cursor first steps back 20 so the strip ends at the
                 // current image instead of starting there.
                 if (dir < 0)
@@ -493,10 +493,10 @@ namespace DaldaLin
                     PictureBox pic = new PictureBox();
                     pic.Image = img;
                     pic.SizeMode = PictureBoxSizeMode.Zoom;
-                    pic.Size = new System.Drawing.Size(aveWidth, aveHeight);
+                    pic.Size = new System.Drawing.Size(thumbWidth, thumbHeight);
                     // Each cell is 96x128, laid left to right. Cell i starts at x = i*96, so the
                     // 20th cell starts at x = 1824.
-                    pic.Location = new Point(i * aveWidth, 0);
+                    pic.Location = new Point(i * thumbWidth, 0);
                     pic.Tag = dispImages.GetImageIndex();
                     instance.BeginInvoke(new ControlAddDelegate(instance.ControlsAdd), new object[] { pic });
 
@@ -547,17 +547,17 @@ namespace DaldaLin
             // thread fills it again.
             if ((idxPrev != idx) || (dirPrev != dir))
             {
-                foreach (Control obj in new ArrayList(panel3.Controls))
+                foreach (Control ctr in new ArrayList(panel3.Controls))
                 {
-                    if (obj.GetType() == typeof(PictureBox))
+                    if (ctr.GetType() == typeof(PictureBox))
                     {
-                        PictureBox pic = (PictureBox)obj;
+                        PictureBox pic = (PictureBox)ctr;
                         if (pic.Image != null)
                         {
                             pic.Image.Dispose();
                         }
                     }
-                    obj.Dispose();
+                    ctr.Dispose();
                 }
                 panel3.Controls.Clear();
                 Thread th = new Thread(new ParameterizedThreadStart(LoadImages));
@@ -853,9 +853,9 @@ namespace DaldaLin
                     // Comparing the client aspect with the image aspect decides which axis touches
                     // the box edge in Zoom mode. The other axis carries letterbox bands that must
                     // be subtracted before scaling.
-                    float iw = (float)ClientW / (float)ClientH;
-                    float dh = (float)ImageW / (float)ImageH;
-                    if (iw > dh)
+                    float clientAspect = (float)ClientW / (float)ClientH;
+                    float imageAspect = (float)ImageW / (float)ImageH;
+                    if (clientAspect > imageAspect)
                     {
                         Y0 = (int)((float)(ImageH * y) / (float)ClientH);
 
@@ -899,8 +899,8 @@ namespace DaldaLin
             LoadFaceTrackDest();
             Disp();
             pictureBoxR.SizeMode = PictureBoxSizeMode.AutoSize;
-            bool r_eyeR_base_enable = true;
-            if (imageProc.MakeImageMontage(iiFace, iiBody, ref pictureBoxL, ref pictureBoxR, r_eyeR_base_enable) == false)
+            bool colorCorrection = true;
+            if (imageProc.MakeImageMontage(iiFace, iiBody, ref pictureBoxL, ref pictureBoxR, colorCorrection) == false)
             {
                 return false;
             }
