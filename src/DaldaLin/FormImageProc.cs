@@ -464,7 +464,7 @@ namespace DaldaLin
             Console.WriteLine("水平方向にスクロールされました" + ((HScrollBar)sender).Value);
             // Scrolling selects the scrollbar position as the current index, with forward
             // direction.
-            dispImages.Select((int)((HScrollBar)sender).Value, +1);
+            dispImages.Select(((HScrollBar)sender).Value, +1);
             // The panes follow the new current index, as after a thumbnail click.
             SetPath();
             this.LoadFaceTrack();
@@ -613,10 +613,8 @@ namespace DaldaLin
 
         private void Disp()
         {
-            bool b;
-
-            b = InitPict(imRefL, ref pictureBoxL, ref m_imgL, m_md5L, ref m_LPicImageInfo);
-            b = InitPict(imRefR, ref pictureBoxR, ref m_imgR, m_md5R, ref m_RPicImageInfo);
+            InitPict(imRefL, ref pictureBoxL, ref m_imgL, m_md5L, ref m_LPicImageInfo);
+            InitPict(imRefR, ref pictureBoxR, ref m_imgR, m_md5R, ref m_RPicImageInfo);
 
             UpdateFTInfo();
 
@@ -829,14 +827,14 @@ namespace DaldaLin
 
                 // Reading .Value requires EyeL, EyeR and Nose all to be set. SaveAnchor passes only
                 // a track whose nose, the last point placed, is set.
-                rec.point_0_x = (int)ipi.faceTrack.EyeL.Value.X;
-                rec.point_0_y = (int)ipi.faceTrack.EyeL.Value.Y;
+                rec.point_0_x = ipi.faceTrack.EyeL.Value.X;
+                rec.point_0_y = ipi.faceTrack.EyeL.Value.Y;
 
-                rec.point_1_x = (int)ipi.faceTrack.EyeR.Value.X;
-                rec.point_1_y = (int)ipi.faceTrack.EyeR.Value.Y;
+                rec.point_1_x = ipi.faceTrack.EyeR.Value.X;
+                rec.point_1_y = ipi.faceTrack.EyeR.Value.Y;
 
-                rec.point_2_x = (int)ipi.faceTrack.Nose.Value.X;
-                rec.point_2_y = (int)ipi.faceTrack.Nose.Value.Y;
+                rec.point_2_x = ipi.faceTrack.Nose.Value.X;
+                rec.point_2_y = ipi.faceTrack.Nose.Value.Y;
 
                 tbaimgset.tba_Anchor.Insert(rec);
             } else
@@ -848,14 +846,14 @@ namespace DaldaLin
                 rec.target_type = 100;
                 rec.point_count = 3;
 
-                rec.point_0_x = (int)ipi.faceTrack.EyeL.Value.X;
-                rec.point_0_y = (int)ipi.faceTrack.EyeL.Value.Y;
+                rec.point_0_x = ipi.faceTrack.EyeL.Value.X;
+                rec.point_0_y = ipi.faceTrack.EyeL.Value.Y;
 
-                rec.point_1_x = (int)ipi.faceTrack.EyeR.Value.X;
-                rec.point_1_y = (int)ipi.faceTrack.EyeR.Value.Y;
+                rec.point_1_x = ipi.faceTrack.EyeR.Value.X;
+                rec.point_1_y = ipi.faceTrack.EyeR.Value.Y;
 
-                rec.point_2_x = (int)ipi.faceTrack.Nose.Value.X;
-                rec.point_2_y = (int)ipi.faceTrack.Nose.Value.Y;
+                rec.point_2_x = ipi.faceTrack.Nose.Value.X;
+                rec.point_2_y = ipi.faceTrack.Nose.Value.Y;
 
                 tbaimgset.tba_Anchor.Upsert(rec);
             }
@@ -970,14 +968,14 @@ namespace DaldaLin
                         // stored as a float, so the slack can be off by up to half a pixel.
                         float ImageWidthAdj = PicSrcWidth * ClientHeight / PicSrcHeight;
                         SlackSpaceAdjust = (ClientWidth - ImageWidthAdj) / 2;
-                        X0 = (int)(((float)(x) - SlackSpaceAdjust) * PicSrcHeight / ClientHeight);
+                        X0 = (int)((x - SlackSpaceAdjust) * PicSrcHeight / ClientHeight);
                     }
                     else
                     {
                         X0 = (int)((float)(PicSrcWidth * x) / (float)ClientWidth);
                         float ImageHeightAdj = PicSrcHeight * ClientWidth / PicSrcWidth;
                         SlackSpaceAdjust = (ClientHeight - ImageHeightAdj) / 2;
-                        Y0 = (int)(((float)(y) - SlackSpaceAdjust) * PicSrcWidth / ClientWidth);
+                        Y0 = (int)((y - SlackSpaceAdjust) * PicSrcWidth / ClientWidth);
                     }
                     break;
                 // Normal and AutoSize leave the click coordinates unchanged.
@@ -1271,8 +1269,6 @@ namespace DaldaLin
         {
             if (e.Button == MouseButtons.Left)
             {
-                PictureBox p = (PictureBox)sender;
-
                 this.pointDragEnter = new System.Drawing.Point(e.X, e.Y);
             }
         }

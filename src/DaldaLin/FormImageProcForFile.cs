@@ -617,8 +617,7 @@ namespace DaldaLin
         {
             faceViewMode = true;
             SelFolder("d:\\x\\p\\s_face");
-            // Both sides of the assignment are the same field, so this simply sets the path.
-            m_faceTrackDataPath = m_faceTrackDataPath = "FaceTrack.csv";
+            m_faceTrackDataPath = "FaceTrack.csv";
             DaldaLin.FileAccess.TrackDataFile.LoadTrackData(m_faceTrackDataPath, out m_imageInfoList);
             DaldaLin.FileAccess.TrackDataFile.LoadTrackData(m_faceTrackDestDataPath, out m_imageInfoDestList);
             UpdateDispImage();
@@ -632,10 +631,10 @@ namespace DaldaLin
         {
             faceViewMode = false;
             SelFolder("d:\\x\\p\\s_ero");
-            m_faceTrackDataPath = m_faceTrackDataPath = "FaceTrackDest.csv";
+            m_faceTrackDataPath = "FaceTrackDest.csv";
             DaldaLin.FileAccess.TrackDataFile.LoadTrackData(m_faceTrackDataPath, out m_imageInfoList);
             UpdateDispImage();
-            m_faceTrackDataPath = m_faceTrackDataPath = "FaceTrack.csv";
+            m_faceTrackDataPath = "FaceTrack.csv";
             DaldaLin.FileAccess.TrackDataFile.LoadTrackData(m_faceTrackDataPath, out m_imageInfoList);
         }
 
@@ -728,7 +727,7 @@ namespace DaldaLin
             g.DrawLine(red_pen, ft.EyeR.Value.X, ft.EyeR.Value.Y, ft.Nose.Value.X, ft.Nose.Value.Y);
             Point m = ft.GetMiddleOfEyes();
             Point m2 = ft.GetMiddleOfEyesAndNose();
-            g.DrawLine(red_pen, (int)(m.X), (int)(m.Y), (int)(m2.X), (int)(m2.Y));
+            g.DrawLine(red_pen, m.X, m.Y, m2.X, m2.Y);
             Point center = new Point((int)((ft.EyeL.Value.X + ft.EyeR.Value.X) * 0.5), (int)((ft.EyeL.Value.Y + ft.EyeR.Value.Y) * 0.5));
             double r = ft.GetFaceBoundSize();
             g.DrawArc(red_pen, (float)(center.X - r / 2), (float)(center.Y - r / 2), (float)(r), (float)(r), 0, 360);
@@ -770,10 +769,9 @@ namespace DaldaLin
             }
             foreach (ImageProcInfo ii in list)
             {
-                var srcii = ii;
-                if (srcii.imageFile.GetMD5Str() == md5)
+                if (ii.imageFile.GetMD5Str() == md5)
                 {
-                    return srcii;
+                    return ii;
                 }
             }
             return null;
@@ -992,7 +990,7 @@ namespace DaldaLin
         private void toolStripButtonSearchSimularFace_Click(object sender, EventArgs e)
         {
             statusStrip1.Items[0].Text = "検索開始";
-            m_faceTrackDataPath = m_faceTrackDataPath = "FaceTrack.csv";
+            m_faceTrackDataPath = "FaceTrack.csv";
             DaldaLin.FileAccess.TrackDataFile.LoadTrackData(m_faceTrackDataPath, out m_imageInfoList);
             SearchSimular(simSkip);
         }

@@ -151,10 +151,10 @@ namespace DaldaLin
                         continue;
                     ToolStripButton tb = new ToolStripButton(ks + " : " + record.tag, null, this.OnTag);
                     tb.Tag = record;
-                    this.toolStripFunctionKeys.Items.Add((ToolStripItem)tb);
+                    this.toolStripFunctionKeys.Items.Add(tb);
                     // ks is always "F1" to "F12" here, names Enum.Parse accepts as Keys members.
                     Keys k = (Keys)Enum.Parse(typeof(Keys), ks);
-                    this.keyMap[k] = (ToolStripItem)tb;
+                    this.keyMap[k] = tb;
                 }
             }
         }
