@@ -242,7 +242,7 @@ namespace DaldaLin.DB
         public bool InsertImage(Image img, string name)
         {
             SqliteCommand command = conn.CreateCommand();
-            string path = name;
+            string file_name = name;
             string file_ext = ".jpg";
             string dir_path = "";
             DateTime create_dt = DateTime.Now;
@@ -263,7 +263,7 @@ namespace DaldaLin.DB
             // uuid
             string guid = Guid.NewGuid().ToString("N");
 
-            string sql = MakeSql_InsertImage(command, md5str, guid, name, dir_path, path, file_ext, create_dt, 
+            string sql = MakeSql_InsertImage(command, md5str, guid, name, dir_path, file_name, file_ext, create_dt, 
                 lastwrite_dt, img_cp);
 
             command.CommandText = sql;
@@ -277,9 +277,8 @@ namespace DaldaLin.DB
             }
             catch (SqliteException ex)
             {
-                // 19 is SQLITE_CONSTRAINT; the likely cause here is an existing row with the same
-                // md5.
-                if (ex.SqliteErrorCode == 19)
+                // The likely cause of SQLITE_CONSTRAINT here is an existing row with the same md5.
+                if (ex.SqliteErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT)
                 {
                     System.Windows.Forms.MessageBox.Show("同一のイメージが既に存在しています。追加登録を中止します。\r"+
                         "MD5 : " + md5str);
@@ -318,7 +317,7 @@ namespace DaldaLin.DB
             progres.Minimum = 0;
             progres.Maximum = file_path.Length;
             progres.Value = 0;
-            progres.Show((System.Windows.Forms.Form)null);
+            progres.Show(null);
 
             // transaction
             using (SqliteTransaction transaction = this.conn.BeginTransaction())
@@ -412,7 +411,7 @@ namespace DaldaLin.DB
             }
             catch (SqliteException ex)
             {
-                if (ex.SqliteErrorCode == 19)
+                if (ex.SqliteErrorCode == SQLitePCL.raw.SQLITE_CONSTRAINT)
                 {
                     System.Windows.Forms.MessageBox.Show("同一のイメージが既に存在しています。追加登録を中止します。\r"+
                         "MD5 : " + new_md5);
@@ -906,10 +905,10 @@ namespace DaldaLin.DB
                 // the target table was created by CreateImageTable with the same column order. A
                 // row whose md5 already exists in the target fails the primary key, and this
                 // method returns false.
-                var command = (SqliteCommand)conn.CreateCommand();
+                var command = conn.CreateCommand();
                 command.CommandText = sql;
                 command.Parameters.AddWithValue("@md5", md5 ?? "");
-                var reader = command.ExecuteNonQuery();
+                command.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
@@ -929,9 +928,9 @@ namespace DaldaLin.DB
             try
             {
                 string sql = "delete from " + table_name;
-                var command = (SqliteCommand)conn.CreateCommand();
+                var command = conn.CreateCommand();
                 command.CommandText = sql;
-                var reader = command.ExecuteNonQuery();
+                command.ExecuteNonQuery();
             }
             catch (Exception ex)
             {

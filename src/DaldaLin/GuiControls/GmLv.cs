@@ -35,8 +35,7 @@ namespace DaldaLin.GuiControls
         /// </summary>
         public string DbColName { get; set; }
         /// <summary>
-        /// Command run when the column header is clicked. The string argument is presumably the
-        /// column's DbColName.
+        /// Command run when the column header is clicked, with the column's DbColName.
         /// </summary>
         public CommunityToolkit.Mvvm.Input.RelayCommand<string> ClickedCommand { get; set; }
 

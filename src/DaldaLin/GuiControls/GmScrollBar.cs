@@ -203,7 +203,7 @@ namespace DaldaLin.GuiControls
                 int min_left = 0;
                 int max_left = panelScrollArea.Width - buttonSlider.Width;
 
-                int new_x = (int)((double)(Value - Minimum) / (double)(Maximum - Minimum) * (panelScrollArea.Width - buttonSlider.Width)) + min_left;
+                int new_x = (int)((double)(Value - Minimum) / (Maximum - Minimum) * (panelScrollArea.Width - buttonSlider.Width)) + min_left;
                 if (new_x < min_left)
                 {
                     new_x = min_left;
@@ -219,7 +219,7 @@ namespace DaldaLin.GuiControls
                 int min_top = 0;
                 int max_top = panelScrollArea.Height - buttonSlider.Height;
 
-                int new_y = (int)((double)(Value - Minimum) / (double)(Maximum - Minimum) * (panelScrollArea.Height - buttonSlider.Height)) + min_top;
+                int new_y = (int)((double)(Value - Minimum) / (Maximum - Minimum) * (panelScrollArea.Height - buttonSlider.Height)) + min_top;
                 if (new_y < min_top)
                 {
                     new_y = min_top;
