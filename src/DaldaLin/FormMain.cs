@@ -1476,7 +1476,7 @@ namespace DaldaLin
             ProjectSettings prjSettings)
         {
             ImageDbManager idbm = new ImageDbManager(
-                tbaset.tba_image, tbaset.tba_Thmbnail, tbaset.vw_lv, null, flt, "", false, false, true);
+                tbaset.tba_image, tbaset.tba_Thumbnail, tbaset.vw_lv, null, flt, "", false, false, true);
             if (prjSettings == null)
             {
                 prjSettings = new ProjectSettings();
@@ -1507,7 +1507,7 @@ namespace DaldaLin
             DaldaLin.DB.TbaSet_Image tbaset)
         {
             ImageDbManager idbm = new ImageDbManager(
-                tbaset.tba_image, tbaset.tba_Thmbnail, tbaset.vw_lv, null, null, "", false, false, true);
+                tbaset.tba_image, tbaset.tba_Thumbnail, tbaset.vw_lv, null, null, "", false, false, true);
             FormImageEditor dlg = new FormImageEditor(tbaset, idbm, 0);
             this.Visible = false;
             dlg.ShowDialog();
@@ -2150,14 +2150,14 @@ namespace DaldaLin
                         }
                         System.Drawing.Image img;
                         DaldaLin.DB.ThumbnailRecord rec_t;
-                        tbaset.tba_Thmbnail.Select(mimgrec.md5, out rec_t);
+                        tbaset.tba_Thumbnail.Select(mimgrec.md5, out rec_t);
                         if (rec_t == null)
                         {
                             string guid;
                             if (tbaset.tba_image.SelectImage(mimgrec.md5, out img, out guid))
                             {
 
-                                tbaset.tba_Thmbnail.RegThumbnail(mimgrec.md5, img);
+                                tbaset.tba_Thumbnail.RegThumbnail(mimgrec.md5, img);
                             }
                         }
                     }

@@ -102,7 +102,7 @@ namespace DaldaLin.Tests
                 Assert.True(tmp.tba_image_comments.Upsert(comment));
                 Assert.True(tmp.tba_tag.Insert(new TbTagRecord { target_guid = img0.guid, tag_guid = red.guid }));
                 Assert.True(tmp.tba_image.SelectImage(img0.md5, out Image img, out _));
-                Assert.True(tmp.tba_Thmbnail.RegThumbnail(img0.md5, img));
+                Assert.True(tmp.tba_Thumbnail.RegThumbnail(img0.md5, img));
 
                 tmp.MoveTo(dest, pass, dontFail, false);
                 Assert.True(tmp.DeleteAllRec());
@@ -119,14 +119,14 @@ namespace DaldaLin.Tests
                 Assert.Equal("nice", Assert.Single(comments).comment);
 
                 // The thumbnail came along: a PNG fitted in 64x64 (20x10 gives 64x32).
-                Assert.True(dest.tba_Thmbnail.Select(img0.md5, out var thumb));
+                Assert.True(dest.tba_Thumbnail.Select(img0.md5, out var thumb));
                 using (var th = Image.FromStream(new MemoryStream(thumb.img_64x64)))
                 {
                     Assert.Equal(ImageFormat.Png, th.RawFormat);
                     Assert.Equal(new Size(64, 32), th.Size);
                 }
             }
-            Assert.False(tmp.tba_Thmbnail.Select("no-such-md5", out var miss));
+            Assert.False(tmp.tba_Thumbnail.Select("no-such-md5", out var miss));
             Assert.Null(miss);
         }
 

@@ -99,7 +99,7 @@ namespace DaldaLin.Tests
         /// <summary>Opened as FormMain.ShowImageEditor opens it, not modal so the test can drive it.</summary>
         static FormImageEditor Editor(TbaSet_Image set)
         {
-            var f = new FormImageEditor(set, new ImageDbManager(set.tba_image, set.tba_Thmbnail, set.vw_lv, null, null, "", false, false, true), 0);
+            var f = new FormImageEditor(set, new ImageDbManager(set.tba_image, set.tba_Thumbnail, set.vw_lv, null, null, "", false, false, true), 0);
             f.Show();
             return f;
         }
@@ -119,7 +119,7 @@ namespace DaldaLin.Tests
             {
                 // The main window's worker makes the thumbnails.
                 Call(main, "bgWorker_DoWork", null, new DoWorkEventArgs(null));
-                Assert.True(set.tba_Thmbnail.Select(old.md5, out _));
+                Assert.True(set.tba_Thumbnail.Select(old.md5, out _));
                 // The list is shown, as a user sees it before the editor opens.
                 using (new ModalDriver(f => DialogResult.Cancel))
                     main.Show();
@@ -147,13 +147,13 @@ namespace DaldaLin.Tests
                 Assert.Equal(old.width / 2, saved.width);
                 Assert.True(set.tba_image_prop.Select(saved.md5, out var prop));
                 Assert.Equal(3, prop.like);
-                Assert.False(set.tba_Thmbnail.Select(old.md5, out _));
+                Assert.False(set.tba_Thumbnail.Select(old.md5, out _));
                 // The list shows the saved image, under its new md5 and size.
                 var row = Get<GmDbLv>(main, "gmLv1").Rows.Single(r => (string)r.Tag == saved.md5);
                 Assert.Equal(saved.width.ToString(), row.Items[8].Value);
 
                 Call(main, "bgWorker_DoWork", null, new DoWorkEventArgs(null));
-                Assert.True(set.tba_Thmbnail.Select(saved.md5, out var thumb));
+                Assert.True(set.tba_Thumbnail.Select(saved.md5, out var thumb));
                 using (var th = Image.FromStream(new MemoryStream(thumb.img_64x64)))
                     Assert.Equal(64, th.Height);
             }
@@ -221,7 +221,7 @@ namespace DaldaLin.Tests
         {
             public readonly List<Image> handedOut = new List<Image>();
 
-            public KeepingManager(TbaSet_Image set) : base(set.tba_image, set.tba_Thmbnail, set.vw_lv, null, null, "", false, false, true) { }
+            public KeepingManager(TbaSet_Image set) : base(set.tba_image, set.tba_Thumbnail, set.vw_lv, null, null, "", false, false, true) { }
 
             public override Image GetImage(int idx)
             {

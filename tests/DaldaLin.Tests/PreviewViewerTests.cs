@@ -79,7 +79,7 @@ namespace DaldaLin.Tests
         FormImageWithPropertiesViewer NewViewer(ProjectSettings prjSettings)
         {
             // As FormMain.ShowImageViewer builds it, shown without blocking.
-            var idbm = new ImageDbManager(set.tba_image, set.tba_Thmbnail, set.vw_lv, null, new FilterInfo(), "", false, false, true);
+            var idbm = new ImageDbManager(set.tba_image, set.tba_Thumbnail, set.vw_lv, null, new FilterInfo(), "", false, false, true);
             var v = new FormImageWithPropertiesViewer(set, idbm, prjSettings, null);
             v.Show();
             Application.DoEvents();

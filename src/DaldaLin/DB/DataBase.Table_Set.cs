@@ -40,7 +40,7 @@ namespace DaldaLin.DB
         /// <summary>
         /// Thumbnail
         /// </summary>
-        public Tba_TbThumbnail tba_Thmbnail;
+        public Tba_TbThumbnail tba_Thumbnail;
         /// <summary>
         /// View for imagelist
         /// </summary>
@@ -60,7 +60,7 @@ namespace DaldaLin.DB
             this.tba_MstTag = new Tba_MstTag(db.GetConn());
             this.tba_tag = new Tba_Tag(db.GetConn(), "tb_tag");
             this.tba_Anchor = new Tba_Anchor(db.GetConn(), image_table_name);
-            this.tba_Thmbnail = new Tba_TbThumbnail(db.GetConn(), image_table_name);
+            this.tba_Thumbnail = new Tba_TbThumbnail(db.GetConn(), image_table_name);
 
             this.vw_lv = new Vw_ListView(db.GetConn(), image_table_name);
         }
@@ -163,7 +163,7 @@ namespace DaldaLin.DB
             this.tba_image_prop.UpdateMd5(src_md5, new_md5);
 
             // The thumbnail under the old md5 is deleted, because thumbnails are keyed by md5.
-            this.tba_Thmbnail.Delete(src_md5);
+            this.tba_Thumbnail.Delete(src_md5);
 
             return true;
         }
@@ -211,7 +211,7 @@ namespace DaldaLin.DB
                     lv_rec.prop_rec.fail = 0;
                     dest.tba_image_prop.UpsertProperty(lv_rec.prop_rec);
                 }
-                this.tba_Thmbnail.MoveTo(dest.tba_Thmbnail.GetImageLinkedTableName(), lv_rec.img_rec.md5);
+                this.tba_Thumbnail.MoveTo(dest.tba_Thumbnail.GetImageLinkedTableName(), lv_rec.img_rec.md5);
 
                 this.tba_image_comments.MoveTo(dest.tba_image_comments.GetImageLinkedTableName(), lv_rec.img_rec.md5);
 
@@ -238,7 +238,7 @@ namespace DaldaLin.DB
             {
                 ret = false;
             }
-            if (this.tba_Thmbnail.DeleteAllRec() == false)
+            if (this.tba_Thumbnail.DeleteAllRec() == false)
             {
                 ret = false;
             }
