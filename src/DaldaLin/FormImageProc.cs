@@ -148,10 +148,10 @@ namespace DaldaLin
 
                     ImageFile imgFile = new ImageFile(md5, anc.target_guid);
 
-                    // Only anchor type 100 is read, as a face track. Points 0, 1 and 2 are the
-                    // left eye, right eye and nose. SaveFaceTrack writes the same layout, so the
-                    // two must change together.
-                    if (anc.anchor_type == 100)
+                    // Only anchor type P3_Face_EEN is read, as a face track. Points 0, 1 and 2 are
+                    // the left eye, right eye and nose. SaveFaceTrack writes the same layout, so
+                    // the two must change together.
+                    if (anc.anchor_type == (long)TbAnchorRecord.AnchorType.P3_Face_EEN)
                     {
                         //face track
 
@@ -820,9 +820,9 @@ namespace DaldaLin
             if (list.Count == 0)
             {
                 var rec = new TbAnchorRecord();
-                rec.anchor_type = 100;
+                rec.anchor_type = (long)TbAnchorRecord.AnchorType.P3_Face_EEN;
                 rec.target_guid = ipi.imageFile.GetGuid();
-                rec.target_type = 100;
+                rec.target_type = (long)TbAnchorRecord.TargetType.Image;
                 rec.point_count = 3;
 
                 // Reading .Value requires EyeL, EyeR and Nose all to be set. SaveAnchor passes only
@@ -841,9 +841,9 @@ namespace DaldaLin
             {
                 var rec = list[0];
                 // The record keeps its own anchor_guid, so Upsert updates that row.
-                rec.anchor_type = 100;
+                rec.anchor_type = (long)TbAnchorRecord.AnchorType.P3_Face_EEN;
                 rec.target_guid = ipi.imageFile.GetGuid();
-                rec.target_type = 100;
+                rec.target_type = (long)TbAnchorRecord.TargetType.Image;
                 rec.point_count = 3;
 
                 rec.point_0_x = ipi.faceTrack.EyeL.Value.X;

@@ -2016,9 +2016,9 @@ namespace DaldaLin
                 var anchor = new DaldaLin.DB.TbAnchorRecord();
                 // "N" formats the GUID as 32 hex digits with no hyphens.
                 anchor.anchor_guid = System.Guid.NewGuid().ToString("N");
-                anchor.anchor_type = 100;
+                anchor.anchor_type = (long)DaldaLin.DB.TbAnchorRecord.AnchorType.P3_Face_EEN;
                 anchor.target_guid = md5rec.guid;
-                anchor.target_type = 100;
+                anchor.target_type = (long)DaldaLin.DB.TbAnchorRecord.TargetType.Image;
                 anchor.point_count = 3;
                 // Coordinates are truncated to whole pixels by the cast to long.
                 anchor.point_0_x = (long)img.faceTrack.EyeL.Value.X;
